@@ -1,0 +1,9 @@
+namespace BubbleFly
+{
+    using System;
+
+    [Serializable]
+    public class PetSelectionInfo
+    {
+    }
+}

@@ -1,0 +1,23 @@
+[System.Serializable]
+public class HideForChallenge : UnityEngine.MonoBehaviour {
+	private int startPosZ;
+
+	public void Awake(){
+		// z is stored truncated to an integer and restored when the level is not a challenge.
+		startPosZ=(int)transform.localPosition.z;
+	}
+
+	public void OnLevelWasLoaded (){
+		if (WChallenge.isChallenge){
+			UnityEngine.Vector3 pos = transform.localPosition;
+			pos.z = -100;
+			transform.localPosition = pos;
+		}else{
+			UnityEngine.Vector3 pos = transform.localPosition;
+			pos.z = startPosZ;
+			transform.localPosition = pos;
+		}
+	}
+	
+	public void Main(){}
+}

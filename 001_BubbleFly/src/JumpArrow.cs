@@ -1,0 +1,112 @@
+using UnityEngine;
+
+[System.Serializable]
+public class JumpArrow : MonoBehaviour {
+	GameObject playerBox;
+	PlayerInfo playerInfo;
+	
+	ReplayRecorder replayInfo;
+	
+	public float jumpRotation;
+	public Vector2 mousePosition;
+	public float jumpStrength;
+	public float scaleConvertion = 320;
+
+    public bool hideOnShowJump = false;
+    
+    
+	/// <summary>
+	/// Expects an object named PlayerBox carrying PlayerInfo, or Update throws.
+	/// </summary>
+	public void Start () {		
+	    playerBox = GameObject.Find("PlayerBox");
+	    playerInfo = playerBox.GetComponent<PlayerInfo>();		
+	}
+
+
+
+	/// <summary>
+	/// The arrow only shows while the player has control, the camera is still and the game is not
+	/// paused.
+	/// </summary>
+	public void Update () {
+        if (!playerInfo.isMovingCamera && playerInfo.hasControl && 
+        GameplayInfo.gameTimeScale != 0) {	
+          
+			//Obtain coordinates relative to center	        		     	
+        	mousePosition = new Vector2(Input.mousePosition.x - Screen.width/2, Input.mousePosition.y - Screen.height/2);  
+        	// Angle from the screen centre measured against +x; Vector2.Angle is 0 to 180 degrees,
+        	// so it is negated below for points below the centre.
+        	jumpRotation = Vector2.Angle(new Vector2(100, 0), mousePosition);	
+			// Arrow length is drag distance over 1.5 screen heights, for example 540 pixels on a
+			// 720 screen gives 0.5.
+			scaleConvertion = Screen.height*1.5f;
+					        	
+        	if (Input.mousePosition.y - Screen.height/2 < 0) {			    		    	
+        		jumpRotation = -jumpRotation;	
+        	}
+
+	        if (playerInfo.isClicking) {  
+        		jumpStrength = Vector2.Distance(Vector2.zero, mousePosition);	
+	        	        	
+        		// The arrow is shown at z 7 and hidden by moving it to z -100 rather than
+        		// disabling it.
+        		Vector3 invertedArrow = transform.parent.transform.localPosition;
+        		var fixedZ = 7;
+				invertedArrow.z = fixedZ;
+		        transform.parent.transform.localPosition = invertedArrow;
+		         	        		        			
+		        Vector3 rotation = transform.parent.transform.localEulerAngles;
+		        var newAngle = jumpRotation;
+		        rotation.z = newAngle;
+		        transform.parent.transform.localEulerAngles = rotation;          
+
+	        	var length = jumpStrength/scaleConvertion;
+	            
+	            var xWidth = length;
+		        Vector3 scale = transform.localScale;
+		        scale.x = xWidth;
+		        transform.localScale = scale;
+		        
+		        
+				// Moves the arrow back as it grows, for example length 0.5 gives x -3.2.
+				var xPos = length/-0.2f - 0.7f; 
+				Vector3 xPosition = transform.localPosition;
+				xPosition.x = xPos;
+		        transform.localPosition = xPosition;
+
+				var zWidth = transform.localScale.x*0.35f;
+				Vector3 zScale = transform.localScale;
+				zScale.z = zWidth;
+		        transform.localScale = zScale;
+		        
+		        
+				// This overwrites the z scale set just above, leaving it 0.1.
+				var zPos = 0.1f; 
+				Vector3 zPosition = transform.localScale;
+				zPosition.z = zPos;
+		        transform.localScale = zPosition;	        
+			}
+	
+	        else {
+       		    jumpRotation = 0;						
+	        	
+        		Vector3 normalArrow = transform.parent.transform.localPosition;
+        		var fixedZ = -100;
+				normalArrow.z = fixedZ;
+		        transform.parent.transform.localPosition = normalArrow;		        							
+	        }
+        }
+                
+        //DISABLE
+        else {
+		    jumpRotation = 0;
+        		
+    		Vector3 normalArrow = transform.parent.transform.localPosition;
+    		var fixedZ = -100;
+			normalArrow.z = fixedZ;
+	        transform.parent.transform.localPosition = normalArrow;
+        }
+	}
+
+}
