@@ -295,7 +295,7 @@ public class AllMenus : MonoBehaviour
 		
 		else {
 			
-			if (isTouching && state != MenuState.MODES){
+			if (isTouching){
 				// Allow user to go to next/previous page by flicking
 					
 				if (lastXPos > beginX + slideWidth) {

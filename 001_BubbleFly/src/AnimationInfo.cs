@@ -6,9 +6,6 @@ public class AnimationInfo {
 	public string name = "Pet Name"; // animation name
 	public string box = "Box Name"; // The box this animation corresponds with.
 	public Texture spriteAtlas;
-	/// <summary>
-	/// Row count is 1/yTiling, truncated; the animation code divides by it, so it must not be 0.
-	/// </summary>
 	public float yTiling = 0.5f; // Fraction of the spriteAtlas height taken by one row
 	public float xTiling = 0.2f; // Fraction of the spriteAtlas width taken by one column
 

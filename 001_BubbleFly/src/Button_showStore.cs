@@ -1,11 +1,5 @@
 using UnityEngine;
 
-public enum AppStoreMode
-{ 
-    REMOVEADS,
-    BUYTRANSFORMATIONS
-}
-
 public class ShowStoreButton : MonoBehaviour
 {
     public AppStoreMode mode = AppStoreMode.REMOVEADS;

@@ -108,8 +108,7 @@ public class Collectible : MonoBehaviour
             {
                 levelCompletion.scoreInfo.estrelas = levelCompletion.scoreInfo.estrelas + 1;
                 levelCompletion.showStars.SetValue(levelCompletion.scoreInfo.estrelas);
-                // On the fifth star only the source's clip is changed and nothing plays here.
-                if (levelCompletion.scoreInfo.estrelas == 5) gameObject.audio.clip = allStarsSound1;
+                if (levelCompletion.scoreInfo.estrelas == 5) { gameObject.audio.volume = GameplayInfo.effectsVolume; gameObject.audio.PlayOneShot(allStarsSound1); }
                 else {
                 if (!(randomSoundFloat >= 0.25f)) clip = starSound1;
                 else if (!(randomSoundFloat >= 0.5f)) clip = starSound2;

@@ -85,9 +85,9 @@ public class Digit : MonoBehaviour
                         }
                         else {
                             curValue++;
-                            // Wraps the counter, vertically after 8 and horizontally after 5, so
+                            // Wraps the counter, vertically after 9 and horizontally after 5, so
                             // the horizontal cycle only shows 0 to 5.
-                            if (curValue >= 9 && isScrolling || curValue >= 6 && isScrollingH) {
+                            if (curValue >= 10 && isScrolling || curValue >= 6 && isScrollingH) {
                                 curValue = 0;
                             }
 

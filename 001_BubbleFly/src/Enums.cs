@@ -1,7 +1,8 @@
 public enum AppStoreMode {
   MOREGAMES,
   REMOVEADS,
-  UNLOCKALL
+  UNLOCKALL,
+  BUYTRANSFORMATIONS
 }
 public enum AppVariation {
   SD,
@@ -96,7 +97,8 @@ public enum PetAction {
   DEAD,
   DEAD_FALL,
   DEAD_SHOCK,
-  SPIDER_WEB
+  SPIDER_WEB,
+  DEATH_ALERT
 }
 public enum PushingDirection {
   NONE,

@@ -81,11 +81,10 @@ public class JumpArrow : MonoBehaviour {
 		        transform.localScale = zScale;
 		        
 		        
-				// This overwrites the z scale set just above, leaving it 0.1.
 				var zPos = 0.1f; 
-				Vector3 zPosition = transform.localScale;
+				Vector3 zPosition = transform.localPosition;
 				zPosition.z = zPos;
-		        transform.localScale = zPosition;	        
+		        transform.localPosition = zPosition;	        
 			}
 	
 	        else {

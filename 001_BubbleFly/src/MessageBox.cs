@@ -281,6 +281,7 @@ public class MessageBox : MonoBehaviour
                 GUILayout.FlexibleSpace();
                 GUILayout.Box(twitterConnecting1, GUILayout.Height(tHeight));
                 GUILayout.FlexibleSpace();
+                nothingShown = false;
             }
             if (nothingShown && levelCompletion.showTwitterPost)
             {
@@ -705,9 +706,8 @@ public class MessageBox : MonoBehaviour
             }
             if (nothingShown && levelCompletion.showProcessingPurchaseRequestMessage)
             {
-                // The processing message has no z move of its own, so the cancel button stays at
-                // -100 from the reset above while this message is shown. Cancelling clears the
-                // flag and asks the store to cancel the request.
+                // Cancelling clears the flag and asks the store to cancel the request.
+                SetLocalZ(boxCancelButton, showButtonX);
                 if (CancelButton())
                 {
                     levelCompletion.showProcessingPurchaseRequestMessage = false;
@@ -980,7 +980,7 @@ public class MessageBox : MonoBehaviour
         int paperCharges = PlayerPrefs.GetInt(RuntimeServices.op_Addition("TransformInto", BoxType.PAPER), 0);
         int adhesiveCharges = PlayerPrefs.GetInt(RuntimeServices.op_Addition("TransformInto", BoxType.ADHESIVE), 0);
         int rubberCharges = PlayerPrefs.GetInt(RuntimeServices.op_Addition("TransformInto", BoxType.RUBBER), 0);
-        int randomCharges = PlayerPrefs.GetInt("TransformIntoRandom", 0);
+        int randomCharges = PlayerPrefs.GetInt(RuntimeServices.op_Addition("TransformInto", BoxType.RANDOM), 0);
         int firstTimeStarting = PlayerPrefs.GetInt("FirstTimeStarting", 0);
         // Every key is wiped here, so any value to survive a reset must be read above and written
         // back below. The values kept are the volumes, time scale, unlock and ad-removal flags,
@@ -995,7 +995,7 @@ public class MessageBox : MonoBehaviour
         PlayerPrefs.SetInt(RuntimeServices.op_Addition("TransformInto", BoxType.PAPER), paperCharges);
         PlayerPrefs.SetInt(RuntimeServices.op_Addition("TransformInto", BoxType.ADHESIVE), adhesiveCharges);
         PlayerPrefs.SetInt(RuntimeServices.op_Addition("TransformInto", BoxType.RUBBER), rubberCharges);
-        PlayerPrefs.SetInt("TransformIntoRandom", randomCharges);
+        PlayerPrefs.SetInt(RuntimeServices.op_Addition("TransformInto", BoxType.RANDOM), randomCharges);
         PlayerPrefs.SetInt("FirstTimeStarting", firstTimeStarting);
         // The menus are refreshed only after every preserved key is restored, so they read the
         // cleared progress together with the kept settings and purchases.

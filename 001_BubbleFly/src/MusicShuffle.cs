@@ -12,9 +12,7 @@ public class MusicShuffle : MonoBehaviour
         LevelCompletion levelComp = GameObject.Find("GameInfo").GetComponent<LevelCompletion>();
         GameplayInfo gameplayInfo = GameplayInfo.GetInstance();
         AudioSource audioSource = GameObject.Find("Soundtrack").GetComponent<AudioSource>();
-        // Unlike the other music buttons there is no popup check here, only the half-second
-        // debounce.
-        if (!(gameplayInfo.realLastFrameTime <= lastClick + 0.5f))
+        if (!(gameplayInfo.realLastFrameTime <= lastClick + 0.5f) && !levelComp.showPopupMessage)
         {
             // doShuffle only mirrors this button's own last choice, starting false, so the first
             // accepted tap turns shuffle on; repeat stays All in both states.

@@ -145,9 +145,8 @@ public class PetAnimation : MonoBehaviour {
 			// to determine which frame will be shown next,
 			// based on the current action.
 			int displayingFrame = 0;
-			// Sprite frames per row; with yTiling 0.5 this gives 2, so the 1-based frame numbers
-			// must be counted against the column count the atlas actually uses.
-			int lowestFrameValue = (int)(1/animationInfo[boxIndex].yTiling); // 5
+			// Sprite frames per row: the column count, 1/xTiling.
+			int lowestFrameValue = (int)(1/animationInfo[boxIndex].xTiling); // 5
 			// Offset:
 			float x = 0;
 			float y = 0;

@@ -69,6 +69,7 @@ public class PlayerInfo : MonoBehaviour{
 	
 	//Jump Modes
 	public JumpDirectionMode jumpDirectionMode;
+	public float moveDirection;
 	
 	//BugFixes
 	public bool correctCollisionBug = false;

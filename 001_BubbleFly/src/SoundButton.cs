@@ -71,10 +71,10 @@ public class SoundButton : MonoBehaviour
 						//Salva esse ls de acordo
 
 						if (slider.sliderBarTarget == SlideBarTarget.EFFECTS)
-							PlayerPrefs.SetFloat("PetItOut.musicVolume.x", slider.transform.Find("SlideBar").transform.localPosition.x);
+							PlayerPrefs.SetFloat("PetItOut.effectsVolume.x", slider.transform.Find("SlideBar").transform.localPosition.x);
 						else
 						if (slider.sliderBarTarget == SlideBarTarget.MUSIC)
-							PlayerPrefs.SetFloat("PetItOut.effectsVolume.x", slider.transform.Find("SlideBar").transform.localPosition.x);
+							PlayerPrefs.SetFloat("PetItOut.musicVolume.x", slider.transform.Find("SlideBar").transform.localPosition.x);
 					}
 			
 					//Desloca esse gameobject para o slider nao encontrá-lo mais

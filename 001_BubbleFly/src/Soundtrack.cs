@@ -53,7 +53,7 @@ public class Soundtrack:MonoBehaviour
 		}
 		// Play our own track unless the device library is already playing music.
 		if(!MediaPlayerBinding.isPlaying()
-			|| !MediaPlayerBinding.isiPodMusicPlaying())
+			&& !MediaPlayerBinding.isiPodMusicPlaying())
 		{
 			audio.Play();
 			if(gameplayInfo)
@@ -100,7 +100,7 @@ public class Soundtrack:MonoBehaviour
 				if(gameplayInfo)
 				{
 					gameplayInfo.isPlayingIPodMusic =
-						true;
+						false;
 				}
 			}
 			lastSwitch =

@@ -239,7 +239,7 @@ public class TutorialScreens : MonoBehaviour {
 		    // Decays the leftover scroll towards zero after release; values between -1 and 1 are
 		    // cut to zero below.
 		    if (scrollMovement > 0) {
-			    scrollMovement -= 1*targetAxis;
+			    scrollMovement -= 1*GameplayInfo.realDeltaTime;
 		    }
 		    else {
 			    scrollMovement += 1*GameplayInfo.realDeltaTime;

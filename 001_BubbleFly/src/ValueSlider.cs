@@ -72,9 +72,9 @@ public class ValueSlider : MonoBehaviour {
 		levelCompletion = GameObject.Find("GameInfo").GetComponent<LevelCompletion>();
 		gameplayInfo = GameObject.Find("GameInfo").GetComponent< GameplayInfo>();
 			
-		// Waits half a second after load so the stored position is applied while CalculateValues
+		// Waits a tenth of a second after load so the stored position is applied while CalculateValues
 		// still accepts changes.
-		yield return new WaitForSeconds (0.5f);
+		yield return new WaitForSeconds (0.1f);
 		LoadPositions();
 	}
 	

@@ -237,9 +237,8 @@ namespace BubbleFly
             }
             if (!this.scoreFinished && !(this.scoreInfo.time <= 0f) && !this.showResultsScreen)
             {
-                // timePenalty is negative in ScoreInfo, so time*timePenalty is subtracted with a
-                // negative sign. With base 50000 and a penalty of -17, 10 seconds gives
-                // 50000+170=50170.
+                // time*timePenalty is subtracted: with base 50000 and a penalty of 17, 10 seconds
+                // gives 50000-170=49830.
                 this.scoreInfo.finalScore = (int) (this.baseScore - (this.scoreInfo.time * this.scoreInfo.timePenalty));
                 if (this.scoreInfo.finalScore < 0)
                 {
@@ -502,7 +501,7 @@ namespace BubbleFly
                     if (!(this.resultScreenBottomMove.axis.localPosition.y <= this.resultScreenBottomMove.mainOutPos.y))
                     {
                         Vector3 vector16 = this.resultScreenBottomMove.axis.localPosition;
-                        vector16.y = this.resultScreenBottomMove.axis.localPosition.y - (((this.resultScreenBottomMove.mainOutPos.y - this.resultScreenBottomMove.mainInPos.y) / this.transitionsTime) * Time.deltaTime);
+                        vector16.y = this.resultScreenBottomMove.axis.localPosition.y + (((this.resultScreenBottomMove.mainOutPos.y - this.resultScreenBottomMove.mainInPos.y) / this.transitionsTime) * Time.deltaTime);
                         this.resultScreenBottomMove.axis.localPosition = vector16;
                     }
                     if (!(this.resultScreenBottomMove.axis.localPosition.y >= this.resultScreenBottomMove.mainOutPos.y))
@@ -625,13 +624,13 @@ namespace BubbleFly
             }
             else if (pet == DifficultyChoice.VERYHARD)
             {
-                this.nextLevelName = LevelsInformation.HardLevelsInformation[level] as string;
-                this.currentLevelNumber = LevelsInformation.HardLevelIndex;
+                this.nextLevelName = LevelsInformation.VeryHardLevelsInformation[level] as string;
+                this.currentLevelNumber = LevelsInformation.VeryHardLevelIndex;
             }
             else if (pet == DifficultyChoice.HARD)
             {
-                this.nextLevelName = LevelsInformation.VeryHardLevelsInformation[level] as string;
-                this.currentLevelNumber = LevelsInformation.VeryHardLevelIndex;
+                this.nextLevelName = LevelsInformation.HardLevelsInformation[level] as string;
+                this.currentLevelNumber = LevelsInformation.HardLevelIndex;
             }
             else if (pet == DifficultyChoice.INSANE)
             {

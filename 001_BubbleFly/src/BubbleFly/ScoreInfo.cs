@@ -27,7 +27,7 @@ namespace BubbleFly
         {
             this.starScore = 0x1388;
             this.trophyScore = 0x186a0;
-            this.timePenalty = -17;
+            this.timePenalty = 17;
             this.jumpScorePenalty = 0x113;
             this.trofeu = 1;
         }
