@@ -104,17 +104,27 @@ namespace UnityEngine
 	{
 		public Rigidbody connectedBody;
 		public Vector3 anchor, axis = Vector3.right;
-		Vector3 target; Rigidbody tied; bool tiedSet;
-		// Keeps the anchor point on the connected body (or where it started, with none).
+		Vector3 pivot; float len; Rigidbody tied; bool tiedSet;
+		// Bodies are not turned by joints, so a moving connected body is taken as free to turn about its
+		// center (the anchor keeps its distance from that center); a kinematic or no connected body holds
+		// the anchor where it started.
 		internal void Hold(float dt)
 		{
 			var me = GetComponent<Rigidbody>();
 			if (!me) return;
 			var a = transform.TransformPoint(anchor);
-			if (!tiedSet || tied != connectedBody) { tiedSet = true; tied = connectedBody; target = tied ? tied.transform.InverseTransformPoint(a) : a; }
-			var d = (tied ? tied.transform.TransformPoint(target) : target) - a;
+			if (!tiedSet || tied != connectedBody)
+			{
+				tiedSet = true; tied = connectedBody;
+				bool free = tied && !tied.isKinematic;
+				pivot = free ? Vector3.zero : tied ? tied.transform.InverseTransformPoint(a) : a;
+				len = free ? Vector3.Distance(a, tied.transform.position) : 0;
+			}
+			var off = a - (tied ? tied.transform.TransformPoint(pivot) : pivot);
+			float m = off.magnitude;
+			if (m < 1e-6f) return;
 			Vector3 p = me.transform.position, q = tied ? tied.transform.position : Vector3.zero;
-			Rigidbody.Push(me, tied, d);
+			Rigidbody.Push(me, tied, off * ((len - m) / m));
 			me.velocity += (me.transform.position - p) / dt;
 			if (tied && !tied.isKinematic) tied.velocity += (tied.transform.position - q) / dt;
 		}
@@ -161,7 +171,8 @@ namespace UnityEngine
 		internal static void Simulate(float dt)
 		{
 			foreach (var b in All<Rigidbody>()) b.Step(dt);
-			foreach (var j in All<Joint>()) j.Hold(dt);
+			var joints = All<Joint>();
+			for (int k = 0; k < 4; k++) foreach (var j in joints) j.Hold(dt);
 			var cols = All<Collider>();
 			var now = new Dictionary<(Collider, Collider), bool>();
 			var sends = new List<Action>();
