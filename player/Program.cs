@@ -39,6 +39,7 @@ public static class Program
 				Step();
 				break;
 			case "wait": Run(Num(a[1])); break;
+			case "dbg": { var lc = GameObject.Find("GameInfo").GetComponent<BubbleFly.LevelCompletion>(); Console.WriteLine("DBG opt=" + lc.showOptionsScreen + " res=" + lc.showResultsScreen + " popup=" + lc.showPopupMessage + " ts=" + Time.timeScale + " gts=" + GameplayInfo.gameTimeScale); break; }
 			case "pos": { var g = GameObject.Find(a[1]); Console.WriteLine("POS " + a[1] + " " + (g ? g.transform.position.ToString() + " v=" + (g.rigidbody ? g.rigidbody.velocity.ToString() : "") : "none")); break; }
 			case "send":
 				GameObject target = GameObject.Find(a[1]);
@@ -55,7 +56,7 @@ public static class Program
 
 	// Press and release "Click" over the live object of that name, at its centre as the camera that sees it projects
 	// it (the UI camera first, then the main camera); of several such objects, the one nearest its camera.
-	static void Tap(string name)
+	public static void Tap(string name)
 	{
 		Vector3 best = default;
 		float depth = float.MaxValue;
@@ -83,7 +84,7 @@ public static class Program
 	}
 
 	// Press at (x1, y1), move there in steps to (x2, y2), release (screen pixels, y up).
-	static void Drag(float x1, float y1, float x2, float y2)
+	public static void Drag(float x1, float y1, float x2, float y2)
 	{
 		Input.SetMousePosition(new Vector3(x1, y1, 0));
 		Input.SetButton("Click", true);
@@ -107,6 +108,6 @@ public static class Program
 		Engine.Frame();
 		if (Application.loadedLevelName != scene) Console.WriteLine("== scene " + (scene = Application.loadedLevelName));
 		string text = string.Join(" | ", GUI.drawnText);
-		if (text != drawn && (drawn = text).Length > 0) Console.WriteLine("GUI: " + text);
+		if (text != drawn) Console.WriteLine("GUI: " + ((drawn = text).Length > 0 ? text : "(nothing)"));
 	}
 }

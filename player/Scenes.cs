@@ -75,7 +75,6 @@ public static class Scenes
 			b.boxType = packs[i];
 			b.chargeNumbers = Group("Charges", b.transform, -0.15f, -0.35f, 2);
 		}
-		Btn<ShowStoreButton>("ShowStoreButton", use, -4.8f, 4.4f, 1f, 1f).levelCompletion = lc;
 		var pause = Btn<PauseGameButton>("PauseGameButton", t, 9f, 4.4f, 1f, 1f);
 		Move(lc.pauseButtonMove, pause.transform, new Vector3(7f, 4.4f, 0), new Vector3(9f, 4.4f, 0));
 
@@ -105,6 +104,7 @@ public static class Scenes
 		Move(lc.optionsScreenMove, ot, new Vector3(0, 1, 0), new Vector3(0, 12, 0));
 		DigitGroup optionsLevel = Group("LevelNumber", ot, -6.5f, 2.5f, 2);
 		Sliders(ot, 1.5f, gameplay, lc);
+		Btn<ShowStoreButton>("ShowStoreButton", ot, 6f, 0, 1.4f, 1.4f).levelCompletion = lc;
 		Transform ob = Obj("OptionsBottom", screens, 0, -12, 0).transform;
 		Move(lc.optionsScreenBottomMove, ob, new Vector3(0, -3.5f, 0), new Vector3(0, -12, 0));
 		Transform oButtons = Obj("Buttons", ob, 0, 0, 0).transform;
@@ -275,8 +275,9 @@ public static class Scenes
 		}
 	}
 
-	// One small level for every numeric name: a start platform, a star and a trophy on the way to the exit above a
-	// second platform, a death zone below, all inside the play area.
+	// One small level for every numeric name: a start platform, and a star and a trophy on the way to the exit above
+	// the far end of a second platform (a full drag down-left of the centre reaches it, a shorter one lands on the
+	// platform); a death zone below, all inside the play area.
 	public static void Level(string name)
 	{
 		GameObject gameInfo = GameInfoPrefab();
@@ -301,6 +302,7 @@ public static class Scenes
 		info.boxInfo = new BoxInfo[9];
 		for (int i = 0; i < info.boxInfo.Length; i++)
 			info.boxInfo[i] = new BoxInfo { boxName = ((BoxType)i).ToString(), mass = 3f, useGravity = (BoxType)i != BoxType.ZERO_GRAVITY };
+		info.boxInfo[(int)BoxType.RUBBER].physicMaterial = new PhysicMaterial { bounciness = 0.8f };
 		info.showJumpPrefab = Prefab("ShowJump", typeof(Rigidbody)).transform;
 		info.showJumpPrefab.gameObject.tag = "ShowJump";
 		info.webJoint = Prefab("WebJoint", typeof(Rigidbody)).GetComponent<Rigidbody>();
@@ -313,13 +315,13 @@ public static class Scenes
 		anim.altTextures = new Texture[3];
 		for (int i = 0; i < 3; i++) anim.altTextures[i] = new Texture { name = "PetAtlas" + i };
 
-		Add<PlayArea>(Solid("PlayArea", 4, 2, 40, 30, true));
+		Add<PlayArea>(Solid("PlayArea", 6, 2, 40, 30, true));
 		Solid("Platform", 0, 0, 4, 1, false);
-		Solid("Platform2", 9.5f, 2f, 4, 1, false);
-		Add<DeathZone>(Solid("DeathZone", 4, -8, 40, 2, true)).fallDeath = true;
+		Solid("Platform2", 10, 0, 6, 1, false);
+		Add<DeathZone>(Solid("DeathZone", 6, -8, 40, 2, true)).fallDeath = true;
 		Pickup("Star", 3f, 3.3f);
 		Pickup("Collectible", 6f, 4.3f);
-		GameObject exit = Solid("LevelTransition", 9.5f, 3.6f, 1.6f, 1.6f, true);
+		GameObject exit = Solid("LevelTransition", 12f, 3f, 1.6f, 1.6f, true);
 		Add<Movement>(exit);
 		Add<LevelTransition>(exit);
 	}

@@ -174,13 +174,14 @@ namespace UnityEngine
 			var joints = All<Joint>();
 			for (int k = 0; k < 4; k++) foreach (var j in joints) j.Hold(dt);
 			var cols = All<Collider>();
+			var bodies = cols.Select(c => c.attachedRigidbody).ToList();
 			var now = new Dictionary<(Collider, Collider), bool>();
 			var sends = new List<Action>();
 			for (int i = 0; i < cols.Count; i++)
 				for (int j = i + 1; j < cols.Count; j++)
 				{
 					Collider a = cols[i], b = cols[j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+					Rigidbody ra = bodies[i], rb = bodies[j];
 					bool trig = a.isTrigger || b.isTrigger;
 					// no body, or one body for both: nothing; solid pairs need a moving body
 					if (ra == rb || !trig && (!ra || ra.isKinematic) && (!rb || rb.isKinematic)) continue;
