@@ -275,9 +275,9 @@ public static class Scenes
 		}
 	}
 
-	// One small level for every numeric name: a start platform, and a star and a trophy on the way to the exit above
-	// the far end of a second platform (a full drag down-left of the centre reaches it, a shorter one lands on the
-	// platform); a death zone below, all inside the play area.
+	// One small level for every numeric name: a start platform; a star and a trophy over the gap to a second platform
+	// with the exit at its far end (a drag that ends down-left of the screen centre jumps up-right: a full one flies
+	// into the exit, a shorter one lands on the platform); a death zone below; all inside the play area.
 	public static void Level(string name)
 	{
 		GameObject gameInfo = GameInfoPrefab();
@@ -321,7 +321,7 @@ public static class Scenes
 		Add<DeathZone>(Solid("DeathZone", 6, -8, 40, 2, true)).fallDeath = true;
 		Pickup("Star", 3f, 3.3f);
 		Pickup("Collectible", 6f, 4.3f);
-		GameObject exit = Solid("LevelTransition", 12f, 3f, 1.6f, 1.6f, true);
+		GameObject exit = Solid("LevelTransition", 12.5f, 1.2f, 1.6f, 1.6f, true);
 		Add<Movement>(exit);
 		Add<LevelTransition>(exit);
 	}
