@@ -2,6 +2,7 @@
 // feeds the typed commands (one a line) to the game; it prints the scene loads and the text OnGUI draws.
 using System;
 using System.Globalization;
+using System.Reflection;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -39,8 +40,6 @@ public static class Program
 				Step();
 				break;
 			case "wait": Run(Num(a[1])); break;
-			case "dbg": { var lc = GameObject.Find("GameInfo").GetComponent<BubbleFly.LevelCompletion>(); Console.WriteLine("DBG opt=" + lc.showOptionsScreen + " res=" + lc.showResultsScreen + " popup=" + lc.showPopupMessage + " ts=" + Time.timeScale + " gts=" + GameplayInfo.gameTimeScale); break; }
-			case "pos": { var g = GameObject.Find(a[1]); Console.WriteLine("POS " + a[1] + " " + (g ? g.transform.position.ToString() + " v=" + (g.rigidbody ? g.rigidbody.velocity.ToString() : "") : "none")); break; }
 			case "send":
 				GameObject target = GameObject.Find(a[1]);
 				if (!target) Console.WriteLine("send: no live object " + a[1]);
@@ -55,16 +54,20 @@ public static class Program
 	static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
 	// Press and release "Click" over the live object of that name, at its centre as the camera that sees it projects
-	// it (the UI camera first, then the main camera); of several such objects, the one nearest its camera.
+	// it: a button (OnClicked) through the UI camera, which the Toucher casts from, anything else through the main
+	// camera first; of several such objects, the one nearest its camera.
 	public static void Tap(string name)
 	{
 		Vector3 best = default;
 		float depth = float.MaxValue;
+		GameObject ui = GameObject.Find("CameraUI");
+		Camera uiCam = ui ? ui.GetComponent<Camera>() : null;
 		foreach (Collider c in Object.FindObjectsOfType(typeof(Collider)))
 		{
 			if (c.gameObject.name != name) continue;
-			GameObject ui = GameObject.Find("CameraUI");
-			foreach (Camera cam in new[] { ui ? ui.GetComponent<Camera>() : null, Camera.main })
+			bool button = Array.Exists(c.gameObject.GetComponentsInChildren<MonoBehaviour>(), b => b.gameObject == c.gameObject
+				&& b.GetType().GetMethod("OnClicked", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null);
+			foreach (Camera cam in button ? new[] { uiCam, Camera.main } : new[] { Camera.main, uiCam })
 			{
 				if (!cam) continue;
 				Vector3 p = cam.WorldToScreenPoint(c.transform.position);
@@ -107,7 +110,7 @@ public static class Program
 	{
 		Engine.Frame();
 		if (Application.loadedLevelName != scene) Console.WriteLine("== scene " + (scene = Application.loadedLevelName));
-		string text = string.Join(" | ", GUI.drawnText);
+		string text = string.Join(" | ", GUI.drawnText.FindAll(s => s.Length > 0));
 		if (text != drawn) Console.WriteLine("GUI: " + ((drawn = text).Length > 0 ? text : "(nothing)"));
 	}
 }

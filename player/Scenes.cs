@@ -170,6 +170,10 @@ public static class Scenes
 		Transform bottom = Obj("MainBottom", r, 0, -12, 0).transform;
 		var sound = Btn<SoundButton>("SoundButton", bottom, -6f, -2f);
 		sound.noSoundMarker = Obj("NoSoundMarker", sound.transform, 0, 0, 100).transform;
+		// Mutes the game's own sources (the effects source on GameInfo and the soundtrack).
+		var gameSound = Btn<SoundButtonInGame>("SoundButtonInGame", bottom, -6f, -3.6f);
+		gameSound.noSoundMarker = Obj("NoSoundMarker", gameSound.transform, 0, 0, 100).transform;
+		gameSound.soundSources = Array.ConvertAll(Array.FindAll(new[] { "GameInfo", "Soundtrack" }, n => GameObject.Find(n)), n => GameObject.Find(n).GetComponent<AudioSource>());
 		Btn<MusicLast>("MusicLast", bottom, -3.2f, -2f);
 		Btn<MusicPlay>("MusicPlay", bottom, -1.6f, -2f);
 		Btn<MusicNext>("MusicNext", bottom, 0, -2f);
@@ -252,7 +256,7 @@ public static class Scenes
 		Move(menus.petMove, pets, Vector3.zero, new Vector3(20, 0, 0));
 		Move(menus.levelMove, levels, Vector3.zero, new Vector3(0, 12, 0));
 		Move(menus.optionsMove, options, Vector3.zero, new Vector3(-20, 0, 0));
-		// Levels opened per difficulty before its levels open (world 0 is the difficulty's own lock).
+		// Levels beaten before each difficulty opens (world 0's count is the card's lock; LevelTransition announces 5, 10, 15, 25).
 		int[] unlock = { 0, 5, 10, 15, 25, 30 };
 		menus.contentLockInfo = new PetLockInfo[unlock.Length];
 		for (int d = 0; d < unlock.Length; d++)
@@ -285,7 +289,8 @@ public static class Scenes
 
 		GameObject cam = Obj("Main Camera", null, 0, 1, -11);
 		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
+		cam.AddComponent<Camera>().rect = new Rect(0, 0, 1, 0.9f); // the top strip is the ad banner's until ads are removed
+		Add<AdjustCamera>(cam);
 		var freeze = Add<FreezeCamera>(cam);
 		freeze.childrens = Obj("Childrens", cam.transform, 0, 0, 0).transform;
 		Add<JumpArrow>(Obj("Arrow", Obj("GameObject", freeze.childrens, 0, 0, -100).transform, 0, 0, 0));
@@ -324,6 +329,25 @@ public static class Scenes
 		GameObject exit = Solid("LevelTransition", 12.5f, 1.2f, 1.6f, 1.6f, true);
 		Add<Movement>(exit);
 		Add<LevelTransition>(exit);
+	}
+
+	// A level's tutorial (not in the level above: it freezes game time as the level starts): three pages on an axis
+	// (13 apart), the arrows that turn them, the finish button on the last page; and the jump tip.
+	public static void Tutorial()
+	{
+		GameObject screen = Obj("TutorialScreen", null, 0, 0, 0);
+		var tutorial = Add<TutorialScreens>(screen);
+		tutorial.drawText = true;
+		tutorial.totalPages = 3;
+		tutorial.difficultyChoice = DifficultyChoice.KIDS;
+		tutorial.screenAxis = Obj("ScreenAxis", screen.transform, 0, 0, 0).transform;
+		for (int i = 0; i < tutorial.totalPages; i++) Obj("TutorialPage" + i, tutorial.screenAxis, i * 13, 0, 0, 12, 8);
+		Btn<TutorialArrow>("TutorialArrowUp", screen.transform, 6.6f, 0, 1f, 1.6f, -5).arrowDirection = ArrowDirection.UP;
+		Btn<TutorialArrow>("TutorialArrowDown", screen.transform, -6.6f, 0, 1f, 1.6f, -5).arrowDirection = ArrowDirection.DOWN;
+		Btn<FinishTutorialButton>("FinishTutorialButton", tutorial.screenAxis, 0, -3.4f, 2.4f, 1.2f, -1).tutorial = tutorial;
+		var tips = Add<TutorialTips>(new GameObject("TutorialTips"));
+		tips.language = Language.ENGLISH;
+		tips.tips = new[] { new Tip { imageEnglish = new Texture { name = "Tip: Jump Basics" }, rectangle = new Rect(0, 0, 480, 160) } };
 	}
 
 	static GameObject prefabGameInfo;
@@ -452,7 +476,7 @@ public static class Scenes
 
 	static bool Plain(Type t)
 	{
-		return t == typeof(GUIStyle) || t.IsClass && !typeof(Object).IsAssignableFrom(t) && t.IsDefined(typeof(SerializableAttribute), false)
+		return t == typeof(GUIStyle) || t.IsClass && !t.IsAbstract && !typeof(Object).IsAssignableFrom(t) && t.IsDefined(typeof(SerializableAttribute), false)
 			&& t.Assembly != typeof(object).Assembly && t.GetConstructor(Type.EmptyTypes) != null;
 	}
 

@@ -659,8 +659,8 @@ public class AllMenus : MonoBehaviour
 				scrollMovement = 0;
 			}
 			
-			else if (petAxis.localPosition.x < -6) {
-				var endX = -6;
+			else if (petAxis.localPosition.x < -13 * (totalPetPages - 1) - 6) {
+				var endX = -13 * (totalPetPages - 1) - 6;
 				tempPos = petAxis.localPosition;
 				tempPos.x = endX;
 				petAxis.localPosition = tempPos;

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -7,9 +9,28 @@ using Xunit;
 // Starts the game as the start program does, on a clean engine and empty saved progress.
 static class Game
 {
+	static Dictionary<FieldInfo, object> statics;
+
+	// The game's static fields as a fresh start has them, so that no test sees what another left there.
+	static void ResetStatics()
+	{
+		if (statics == null)
+		{
+			statics = new Dictionary<FieldInfo, object>();
+			foreach (System.Type type in typeof(GameplayInfo).Assembly.GetTypes())
+			{
+				RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+				foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+					if (!f.IsLiteral && !f.IsInitOnly) statics[f] = f.GetValue(null);
+			}
+		}
+		foreach (var pair in statics) pair.Key.SetValue(null, pair.Value);
+	}
+
 	public static void Load(string scene)
 	{
 		Engine.Reset();
+		ResetStatics();
 		PlayerPrefs.DeleteAll();
 		GoogleIAB.TestReset();
 		Scenes.Register();

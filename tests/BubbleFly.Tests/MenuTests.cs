@@ -25,6 +25,9 @@ public class MenuTests
 		Program.Drag(700, 320, 300, 320);
 		Engine.Run(1);
 		Assert.Equal(1, menus.petPage);
+		Program.Tap("PetKeyVERYHARD");
+		Engine.Run(1);
+		Assert.Equal(1, menus.petPage);
 		Program.Drag(300, 320, 700, 320);
 		Engine.Run(1);
 		Assert.Equal(0, menus.petPage);
