@@ -6,7 +6,7 @@ using BubbleFly;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
-public static class Scenes
+public static partial class Scenes
 {
 	// The UI camera sees x in [-7.5, 7.5] and y in [-5, 5] (orthographic, 960x640) at the menus' depth.
 	const float UiSize = 5f;
@@ -329,9 +329,10 @@ public static class Scenes
 		GameObject exit = Solid("LevelTransition", 12.5f, 1.2f, 1.6f, 1.6f, true);
 		Add<Movement>(exit);
 		Add<LevelTransition>(exit);
+		if (name == "0001") Tutorial(); // the game's first level teaches the jump
 	}
 
-	// A level's tutorial (not in the level above: it freezes game time as the level starts): three pages on an axis
+	// Level 0001's tutorial (it freezes game time as the level starts, until it is finished): three pages on an axis
 	// (13 apart), the arrows that turn them, the finish button on the last page; and the jump tip.
 	public static void Tutorial()
 	{

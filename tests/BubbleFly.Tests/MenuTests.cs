@@ -49,6 +49,7 @@ public class MenuTests
 		PlayerPrefs.SetInt("levelsInformation.KidsScore.1", 1000);
 		Application.LoadLevel("MainMenu");
 		Engine.Run(1.5f);
+		Assert.Equal(MenuState.LEVELS, Game.Find<AllMenus>("AllMenus").state);
 		second = Game.Find<LevelKey>("LevelKey2");
 		Assert.False(second.isLocked);
 		Program.Tap("LevelKey2");
