@@ -329,6 +329,9 @@ public static partial class Scenes
 		GameObject exit = Solid("LevelTransition", 12.5f, 1.2f, 1.6f, 1.6f, true);
 		Add<Movement>(exit);
 		Add<LevelTransition>(exit);
+		Hazards();
+		LevelSounds();
+		Mechanisms(name);
 		if (name == "0001") Tutorial(); // the game's first level teaches the jump
 	}
 

@@ -472,6 +472,7 @@ public class MessageBox : MonoBehaviour
                 {
                     levelCompletion.showWConfirmForfeit = false;
                 }
+                nothingShown = false;
             }
             if (nothingShown && levelCompletion.showRateThisGame)
             {

@@ -20,7 +20,7 @@ public static class GoogleIAB
 
 	// Test hooks only: no game or host code calls them.
 	public static void TestGrantNextPurchase(string sku) { granted.Add(sku); }
-	public static void TestReset() { owned.Clear(); granted.Clear(); }
+	public static void TestReset() { owned.Clear(); granted.Clear(); GoogleIABManager.Unsubscribe(); }
 
 	public static void init(string publicKey)
 	{
@@ -61,7 +61,7 @@ public static class GoogleIAB
 	}
 }
 
-#pragma warning disable 67 // the unsupported, failed-query and awaiting-verification answers never happen here
+#pragma warning disable 67, 414 // the unsupported, failed-query and awaiting-verification answers never happen here
 public static class GoogleIABManager
 {
 	public static event Action billingSupportedEvent;
@@ -73,6 +73,14 @@ public static class GoogleIABManager
 	public static event Action<string> purchaseFailedEvent;
 	public static event Action<GooglePurchase> consumePurchaseSucceededEvent;
 	public static event Action<string> consumePurchaseFailedEvent;
+
+	// A fresh plug-in has no listeners: those of an earlier game's store control go with it.
+	internal static void Unsubscribe()
+	{
+		billingSupportedEvent = null; billingNotSupportedEvent = null; queryInventorySucceededEvent = null; queryInventoryFailedEvent = null;
+		purchaseCompleteAwaitingVerificationEvent = null; purchaseSucceededEvent = null; purchaseFailedEvent = null;
+		consumePurchaseSucceededEvent = null; consumePurchaseFailedEvent = null;
+	}
 
 	internal static void OnBillingSupported() { billingSupportedEvent?.Invoke(); }
 

@@ -1,4 +1,5 @@
-// Stand-in for the device music player plug-in (no sound): a playlist, empty unless a test adds songs, with play/pause/stop, skip, shuffle and repeat state.
+// Stand-in for the device music player plug-in (no sound): a playlist, empty unless a test adds songs, with play/pause/stop, skip, shuffle and repeat state;
+// the device's own music app may be playing too (isiPodMusicPlaying), and the plug-in's play, pause and stop take the device's player over from it.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -16,6 +17,7 @@ public static class MediaPlayerBinding
 	static readonly List<int> order = new List<int>(); // play order of the playlist's indices
 	static int position;
 	static readonly System.Random shuffler = new System.Random(1);
+	static bool musicAppPlaying;
 
 	// Test hook only: stands for songs the user picked.
 	public static void TestAddToPlaylist(params string[] songs)
@@ -24,8 +26,23 @@ public static class MediaPlayerBinding
 		Reorder();
 	}
 
+	// Test hook only: stands for the user starting or stopping a song in the device's music app.
+	public static void TestSetMusicAppPlaying(bool playing) { musicAppPlaying = playing; }
+
+	// Test hook only: a fresh device, nothing picked or playing.
+	public static void TestReset()
+	{
+		playlist.Clear();
+		order.Clear();
+		state = State.Stopped;
+		currentIndex = position = 0;
+		repeatMode = MusicRepeatMode.None;
+		shuffleMode = MusicShuffleMode.Off;
+		musicAppPlaying = false;
+	}
+
 	public static bool isPlaying() { return state == State.Playing; }
-	public static bool isiPodMusicPlaying() { return state == State.Playing; }
+	public static bool isiPodMusicPlaying() { return state == State.Playing || musicAppPlaying; }
 	public static int numberOfItemsInPlaylist() { return playlist.Count; }
 	public static void showMediaPicker() { Debug.Log("MediaPlayer: media picker shown"); }
 
@@ -37,18 +54,21 @@ public static class MediaPlayerBinding
 			return;
 		}
 		state = State.Playing;
+		musicAppPlaying = false;
 		Debug.Log("MediaPlayer: playing " + playlist[currentIndex]);
 	}
 
 	public static void pause()
 	{
 		if (state == State.Playing) state = State.Paused;
+		musicAppPlaying = false;
 		Debug.Log("MediaPlayer: paused");
 	}
 
 	public static void stop()
 	{
 		state = State.Stopped;
+		musicAppPlaying = false;
 		Debug.Log("MediaPlayer: stopped");
 	}
 

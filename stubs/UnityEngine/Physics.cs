@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public class PhysicMaterial : Object { public float bounciness; }
+	public class PhysicMaterial : Object { public float bounciness, dynamicFriction = 0.6f; }
 
 	// World shape of a collider: center, unit axes, half extents (box) or radius (sphere, r >= 0).
 	internal struct Shape { public Vector3 c; public Vector3[] ax; public Vector3 h; public float r; }
@@ -191,7 +191,7 @@ namespace UnityEngine
 					string stage = touching.ContainsKey(key) ? "Stay" : "Enter";
 					if (trig) { sends.Add(() => { Send(a, "OnTrigger" + stage, b); Send(b, "OnTrigger" + stage, a); }); continue; }
 					Vector3 va = ra ? ra.velocity : Vector3.zero, vb = rb ? rb.velocity : Vector3.zero;
-					Resolve(ra, rb, n, depth, Math.Max(Bounce(a), Bounce(b)));
+					Resolve(ra, rb, n, depth, Math.Max(Bounce(a), Bounce(b)), (Friction(a) + Friction(b)) / 2);
 					var ca = new Collision { collider = b, rigidbody = rb, relativeVelocity = vb - va, contacts = pts.Select(p => new ContactPoint { point = p, normal = n }).ToArray() };
 					var cb = new Collision { collider = a, rigidbody = ra, relativeVelocity = va - vb, contacts = pts.Select(p => new ContactPoint { point = p, normal = -n }).ToArray() };
 					sends.Add(() => { Send(a, "OnCollision" + stage, ca); Send(b, "OnCollision" + stage, cb); });
@@ -213,6 +213,7 @@ namespace UnityEngine
 		}
 
 		static float Bounce(Collider c) { return c.material != null ? c.material.bounciness : 0; }
+		static float Friction(Collider c) { return c.material != null ? c.material.dynamicFriction : 0.6f; }
 
 		static void Send(Collider c, string msg, object arg)
 		{
@@ -222,8 +223,9 @@ namespace UnityEngine
 			if (r && r.gameObject != c.gameObject) r.gameObject.SendMessage(msg, arg, SendMessageOptions.DontRequireReceiver);
 		}
 
-		// n points from b to a; velocity of a into b is removed, keeping only e of it (above the bounce threshold).
-		static void Resolve(Rigidbody a, Rigidbody b, Vector3 n, float depth, float e)
+		// n points from b to a; velocity of a into b is removed, keeping only e of it (above the bounce threshold), and
+		// the sliding velocity loses mu times the normal velocity removed (Coulomb friction), never reversing.
+		static void Resolve(Rigidbody a, Rigidbody b, Vector3 n, float depth, float e, float mu)
 		{
 			Vector3 wa = Rigidbody.W(a), wb = Rigidbody.W(b);
 			float k = Vector3.Dot(Vector3.Scale(n, n), wa + wb);
@@ -234,6 +236,14 @@ namespace UnityEngine
 				float j = -(vn < -BounceThreshold ? 1 + e : 1) * vn / k;
 				if (wa != Vector3.zero) a.velocity += Vector3.Scale(wa, n) * j;
 				if (wb != Vector3.zero) b.velocity -= Vector3.Scale(wb, n) * j;
+				Vector3 vr = (a ? a.velocity : Vector3.zero) - (b ? b.velocity : Vector3.zero), vt = vr - n * Vector3.Dot(vr, n);
+				float st = vt.magnitude, kt = st > 1e-6f ? Vector3.Dot(Vector3.Scale(vt, vt), wa + wb) / (st * st) : 0;
+				if (kt > 1e-12f)
+				{
+					float jt = Math.Min(st, -mu * vn) / kt / st;
+					if (wa != Vector3.zero) a.velocity -= Vector3.Scale(wa, vt) * jt;
+					if (wb != Vector3.zero) b.velocity += Vector3.Scale(wb, vt) * jt;
+				}
 			}
 			if (depth > 0) Rigidbody.Push(a, b, n * depth);
 		}

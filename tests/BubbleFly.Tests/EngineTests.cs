@@ -28,7 +28,7 @@ public class EngineTests
 	[Fact]
 	public void ABodyLandingOnASolidBoxTouchesItAndRestsOnIt()
 	{
-		Game.Load("0001");
+		Game.Load("0002");
 		Engine.Run(2);
 		PlayerInfo player = Game.Find<PlayerInfo>("PlayerBox");
 		Transform platform = GameObject.Find("Platform").transform;
@@ -41,7 +41,7 @@ public class EngineTests
 	[Fact]
 	public void AFallIntoADeathZoneTriggerKillsThePet()
 	{
-		Game.Load("0001");
+		Game.Load("0002");
 		Engine.Run(0.5f);
 		PlayerInfo player = Game.Find<PlayerInfo>("PlayerBox");
 		player.transform.position = new Vector3(4, -4, 0);

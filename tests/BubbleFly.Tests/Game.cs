@@ -33,6 +33,10 @@ static class Game
 		ResetStatics();
 		PlayerPrefs.DeleteAll();
 		GoogleIAB.TestReset();
+		GameCenterService.TestSetAuthenticated(false);
+		TwitterAndroid.TestSetLoggedIn(false);
+		FacebookAndroid.TestSetSessionValid(false);
+		MediaPlayerBinding.TestReset();
 		Scenes.Register();
 		Application.LoadLevel(scene);
 		Engine.Frame();   // the load itself, at the end of the frame
