@@ -833,6 +833,7 @@ public class AllMenus : MonoBehaviour
 			// The flag is cleared after use, so only the first load after a challenge returns to
 			// main.
 			SwitchToMain();
+			gameplayInfoRef.mainMenuInfo.menuState = MenuState.MAIN;
 			backFromChallenge = false;	
 		} else {
 			difficultyChoice = gameplayInfoRef.mainMenuInfo.difficultyChoice;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The engine stand-in's input, physics and messages, as the game's own scripts use them.
+// The engine stand-in's input, physics and messages, as the game's own scripts use them (a fall into a death zone: FinishTests).
 public class EngineTests
 {
 	static AllMenus Menu()
@@ -36,17 +36,5 @@ public class EngineTests
 		Assert.Equal(1, player.touchedList.length);
 		Assert.Equal(1f, player.transform.position.y, 1);
 		Assert.Equal(0f, player.rigidbody.velocity.y, 1);
-	}
-
-	[Fact]
-	public void AFallIntoADeathZoneTriggerKillsThePet()
-	{
-		Game.Load("0002");
-		Engine.Run(0.5f);
-		PlayerInfo player = Game.Find<PlayerInfo>("PlayerBox");
-		player.transform.position = new Vector3(4, -4, 0);
-		Engine.Run(1);
-		Assert.True(player.isDead);
-		Assert.Equal(1, PlayerPrefs.GetInt("PetItOut.totalDeaths"));
 	}
 }

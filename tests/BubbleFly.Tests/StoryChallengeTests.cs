@@ -186,6 +186,7 @@ public class StoryChallengeTests
 		gi.SendMessage("BackToMenu", "");
 		Assert.Equal(new[] { "Loading", "MainMenu" }, Game.RunUntil("MainMenu").ToArray());
 		Engine.Run(1);
+		Assert.Equal(MenuState.MAIN, Game.Find<AllMenus>("AllMenus").state);
 		Assert.False(WChallenge.isChallenge);
 		foreach (RestartLevelButtonInGame b in Object.FindObjectsOfType(typeof(RestartLevelButtonInGame)))
 			Assert.Equal(0f, b.transform.localPosition.z);
