@@ -88,15 +88,16 @@ namespace UnityEngine
 			float a = w.magnitude;
 			if (a > 0) transform.rotation = Quaternion.AngleAxis(a * dt * Mathf.Rad2Deg, w / a) * transform.rotation;
 		}
-		// Moves a by d relative to b, shared by their per-axis inverse masses.
-		internal static void Push(Rigidbody a, Rigidbody b, Vector3 d)
+		// Moves a by d relative to b, shared by their per-axis inverse masses (through move, when given).
+		internal static void Push(Rigidbody a, Rigidbody b, Vector3 d, Action<Rigidbody, Vector3> move = null)
 		{
 			Vector3 wa = W(a), wb = W(b);
 			float k = Vector3.Dot(Vector3.Scale(d, d), wa + wb);
 			if (k < 1e-12f) return;
 			float s = d.sqrMagnitude / k;
-			if (wa != Vector3.zero) a.transform.position += Vector3.Scale(wa, d) * s;
-			if (wb != Vector3.zero) b.transform.position -= Vector3.Scale(wb, d) * s;
+			move ??= (r, x) => r.transform.position += x;
+			if (wa != Vector3.zero) move(a, Vector3.Scale(wa, d) * s);
+			if (wb != Vector3.zero) move(b, -Vector3.Scale(wb, d) * s);
 		}
 	}
 
@@ -177,6 +178,13 @@ namespace UnityEngine
 			var bodies = cols.Select(c => c.attachedRigidbody).ToList();
 			var now = new Dictionary<(Collider, Collider), bool>();
 			var sends = new List<Action>();
+			var solid = new List<(Collider, Collider, Rigidbody, Rigidbody)>();
+			var trigs = new List<(Collider, Collider)>();
+			// A body's push-outs from all its contacts are applied together (Jacobi), per world axis the largest
+			// each way, halved where they oppose: a body squeezed between two solids shares the penetration with
+			// both, as Unity's solver leaves it, instead of being pushed wholly out of one into the other.
+			var push = new Dictionary<Rigidbody, Vector3[]>();
+			Action<Rigidbody, Vector3> gather = (r, x) => { if (!push.TryGetValue(r, out var p)) push[r] = p = new Vector3[2]; p[0] = Vector3.Max(p[0], x); p[1] = Vector3.Min(p[1], x); };
 			for (int i = 0; i < cols.Count; i++)
 				for (int j = i + 1; j < cols.Count; j++)
 				{
@@ -185,17 +193,39 @@ namespace UnityEngine
 					bool trig = a.isTrigger || b.isTrigger;
 					// no body, or one body for both: nothing; solid pairs need a moving body
 					if (ra == rb || !trig && (!ra || ra.isKinematic) && (!rb || rb.isKinematic)) continue;
+					if (trig) { trigs.Add((a, b)); continue; }
 					if (!Overlap(a.World(), b.World(), out Vector3 n, out float depth, out var pts)) continue;
 					var key = touching.ContainsKey((b, a)) ? (b, a) : (a, b);
-					now[key] = trig;
+					now[key] = false;
+					solid.Add((a, b, ra, rb));
 					string stage = touching.ContainsKey(key) ? "Stay" : "Enter";
-					if (trig) { sends.Add(() => { Send(a, "OnTrigger" + stage, b); Send(b, "OnTrigger" + stage, a); }); continue; }
 					Vector3 va = ra ? ra.velocity : Vector3.zero, vb = rb ? rb.velocity : Vector3.zero;
-					Resolve(ra, rb, n, depth, Math.Max(Bounce(a), Bounce(b)), (Friction(a) + Friction(b)) / 2);
+					Resolve(ra, rb, n, depth, Math.Max(Bounce(a), Bounce(b)), (Friction(a) + Friction(b)) / 2, gather);
 					var ca = new Collision { collider = b, rigidbody = rb, relativeVelocity = vb - va, contacts = pts.Select(p => new ContactPoint { point = p, normal = n }).ToArray() };
 					var cb = new Collision { collider = a, rigidbody = ra, relativeVelocity = va - vb, contacts = pts.Select(p => new ContactPoint { point = p, normal = -n }).ToArray() };
 					sends.Add(() => { Send(a, "OnCollision" + stage, ca); Send(b, "OnCollision" + stage, cb); });
 				}
+			for (int k = 0; ; k++)
+			{
+				foreach (var kv in push)
+				{
+					Vector3 p = kv.Value[0], m = kv.Value[1];
+					kv.Key.transform.position += new Vector3(Mid(p.x, m.x), Mid(p.y, m.y), Mid(p.z, m.z));
+				}
+				push.Clear();
+				if (k == 4) break;
+				foreach (var (a, b, ra, rb) in solid)
+					if (Overlap(a.World(), b.World(), out Vector3 n, out float depth, out _) && depth > 0) Rigidbody.Push(ra, rb, n * depth, gather);
+			}
+			// Triggers see the bodies where the contacts left them.
+			foreach (var (a, b) in trigs)
+			{
+				if (!Overlap(a.World(), b.World(), out _, out _, out _)) continue;
+				var key = touching.ContainsKey((b, a)) ? (b, a) : (a, b);
+				now[key] = true;
+				string stage = touching.ContainsKey(key) ? "Stay" : "Enter";
+				sends.Add(() => { Send(a, "OnTrigger" + stage, b); Send(b, "OnTrigger" + stage, a); });
+			}
 			var live = new HashSet<Collider>(cols);
 			foreach (var kv in touching)
 			{
@@ -212,6 +242,7 @@ namespace UnityEngine
 			foreach (var s in sends) s();
 		}
 
+		static float Mid(float up, float down) { return up > 0 && down < 0 ? (up + down) / 2 : up + down; }
 		static float Bounce(Collider c) { return c.material != null ? c.material.bounciness : 0; }
 		static float Friction(Collider c) { return c.material != null ? c.material.dynamicFriction : 0.6f; }
 
@@ -225,7 +256,7 @@ namespace UnityEngine
 
 		// n points from b to a; velocity of a into b is removed, keeping only e of it (above the bounce threshold), and
 		// the sliding velocity loses mu times the normal velocity removed (Coulomb friction), never reversing.
-		static void Resolve(Rigidbody a, Rigidbody b, Vector3 n, float depth, float e, float mu)
+		static void Resolve(Rigidbody a, Rigidbody b, Vector3 n, float depth, float e, float mu, Action<Rigidbody, Vector3> move)
 		{
 			Vector3 wa = Rigidbody.W(a), wb = Rigidbody.W(b);
 			float k = Vector3.Dot(Vector3.Scale(n, n), wa + wb);
@@ -245,7 +276,7 @@ namespace UnityEngine
 					if (wb != Vector3.zero) b.velocity += Vector3.Scale(wb, vt) * jt;
 				}
 			}
-			if (depth > 0) Rigidbody.Push(a, b, n * depth);
+			if (depth > 0) Rigidbody.Push(a, b, n * depth, move);
 		}
 
 		static float Radius(Shape s, Vector3 l) { return s.r >= 0 ? s.r : Math.Abs(Vector3.Dot(s.ax[0], l)) * s.h.x + Math.Abs(Vector3.Dot(s.ax[1], l)) * s.h.y + Math.Abs(Vector3.Dot(s.ax[2], l)) * s.h.z; }

@@ -181,4 +181,28 @@ public class FinishTests
 		Program.Tap("BackToMenuInGame");
 		Assert.Equal(new[] { "0002", "Loading", "MainMenu" }, Game.RunUntil("MainMenu").ToArray());
 	}
+
+	[Fact]
+	public void TheCrusherKillsAPetUnderItButAFloorAndAWallDoNot()
+	{
+		Game.Load("0002");
+		Pet.transform.position = new Vector3(-5.5f, 1, 0);
+		Engine.Run(1);
+		Assert.True(Pet.isDead);
+		Assert.Equal(1, PlayerPrefs.GetInt("PetItOut.totalDeaths"));
+
+		Game.Load("0002");
+		PlayerInfo pet = Pet;
+		Engine.Run(0.5f);
+		var wall = new GameObject("Wall");   // on the start platform: the pet is thrown down into its corner
+		wall.AddComponent<BoxCollider>().size = new Vector3(1, 2, 1);
+		wall.transform.position = new Vector3(1.5f, 1.5f, 0);
+		pet.transform.position = new Vector3(-0.5f, 3, 0);
+		pet.rigidbody.velocity = new Vector3(8, -8, 0);
+		Engine.Run(1);
+		Assert.Equal(0.5f, pet.transform.position.x, 1);
+		Assert.Equal(1f, pet.transform.position.y, 1);
+		Assert.False(pet.isDead);
+		Assert.Equal(0, PlayerPrefs.GetInt("PetItOut.totalDeaths"));
+	}
 }
