@@ -4,18 +4,10 @@ using Xunit;
 // The engine stand-in's input, physics and messages, as the game's own scripts use them (a fall into a death zone: FinishTests).
 public class EngineTests
 {
-	static AllMenus Menu()
-	{
-		Game.Load("Preloader");
-		Game.RunUntil("MainMenu");
-		Engine.Run(1);
-		return Game.Find<AllMenus>("AllMenus");
-	}
-
 	[Fact]
 	public void AClickOverAButtonReachesItThroughTheToucherButASlideDoesNot()
 	{
-		AllMenus menus = Menu();
+		AllMenus menus = Game.MainMenu();
 		Assert.Equal(MenuState.SPLASH, menus.state);
 		Program.Drag(480, 320, 480 + 3 * AllMenus.minimumSlide, 320);
 		Engine.Run(1);

@@ -55,6 +55,16 @@ static class Game
 		return seen;
 	}
 
+	// The main menu after the boot, as the start program reaches it (optionally with every level open).
+	public static AllMenus MainMenu(bool everythingOpen = false)
+	{
+		Load("Preloader");
+		if (everythingOpen) PlayerPrefs.SetInt("PetItOut.everythingOpen", 1);
+		RunUntil("MainMenu");
+		Engine.Run(1);
+		return Find<AllMenus>("AllMenus");
+	}
+
 	public static T Find<T>(string name) where T : Component
 	{
 		return GameObject.Find(name).GetComponent<T>();

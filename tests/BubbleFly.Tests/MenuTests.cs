@@ -6,9 +6,7 @@ public class MenuTests
 {
 	static AllMenus Modes()
 	{
-		Game.Load("Preloader");
-		Game.RunUntil("MainMenu");
-		Engine.Run(1);
+		Game.MainMenu();
 		Program.Tap("SplashScreen");
 		Engine.Run(1.5f);
 		Program.Tap("PlayButton");

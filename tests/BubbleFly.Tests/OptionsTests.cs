@@ -7,9 +7,7 @@ public class OptionsTests
 {
 	static void Menu()
 	{
-		Game.Load("Preloader");
-		Game.RunUntil("MainMenu");
-		Engine.Run(1);
+		Game.MainMenu();
 		Program.Tap("SplashScreen");
 		Engine.Run(1.5f);
 	}

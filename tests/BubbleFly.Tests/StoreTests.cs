@@ -13,10 +13,7 @@ public class StoreTests
 
 	static void MainMenu(bool everythingOpen = false)
 	{
-		Game.Load("Preloader");
-		if (everythingOpen) PlayerPrefs.SetInt("PetItOut.everythingOpen", 1);
-		Game.RunUntil("MainMenu");
-		Engine.Run(1);
+		Game.MainMenu(everythingOpen);
 		Tap("SplashScreen", 1.5f);
 	}
 

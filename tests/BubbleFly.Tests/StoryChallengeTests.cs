@@ -92,9 +92,7 @@ public class StoryChallengeTests
 
 	static AllMenus Options()
 	{
-		Game.Load("Preloader");
-		Game.RunUntil("MainMenu");
-		Engine.Run(1);
+		Game.MainMenu();
 		Program.Tap("SplashScreen");
 		Engine.Run(1.5f);
 		Program.Tap("OptionsButton");
@@ -143,9 +141,7 @@ public class StoryChallengeTests
 
 	static WChallenge Challenge()
 	{
-		Game.Load("Preloader");
-		Game.RunUntil("MainMenu");
-		Engine.Run(1);
+		Game.MainMenu();
 		Ralnolio.calls.Clear();
 		GameObject.Find("GameInfo").SendMessage("PlayChallenge", "level=1,world=2");
 		Assert.Equal(new[] { "Loading", "1001" }, Game.RunUntil("1001").ToArray());
