@@ -294,7 +294,7 @@ public static partial class Scenes
 		var freeze = Add<FreezeCamera>(cam);
 		freeze.childrens = Obj("Childrens", cam.transform, 0, 0, 0).transform;
 		Add<JumpArrow>(Obj("Arrow", Obj("GameObject", freeze.childrens, 0, 0, -100).transform, 0, 0, 0));
-		Obj("Trail2", freeze.childrens, 0, 0, 0);
+		GameObject trail = Obj("Trail2", freeze.childrens, 0, 0, 0);
 
 		GameObject player = Obj("PlayerBox", null, 0, 1, 0);
 		var body = player.AddComponent<Rigidbody>();
@@ -308,17 +308,25 @@ public static partial class Scenes
 		for (int i = 0; i < info.boxInfo.Length; i++)
 			info.boxInfo[i] = new BoxInfo { boxName = ((BoxType)i).ToString(), mass = 3f, useGravity = (BoxType)i != BoxType.ZERO_GRAVITY };
 		info.boxInfo[(int)BoxType.RUBBER].physicMaterial = new PhysicMaterial { bounciness = 0.8f };
+		info.boxInfo[(int)BoxType.ICE].physicMaterial = new PhysicMaterial { dynamicFriction = 0.02f };
 		info.showJumpPrefab = Prefab("ShowJump", typeof(Rigidbody)).transform;
 		info.showJumpPrefab.gameObject.tag = "ShowJump";
 		info.webJoint = Prefab("WebJoint", typeof(Rigidbody)).GetComponent<Rigidbody>();
-		info.webGraphics = Prefab("WebGraphics").transform;
-		GameObject pet = Obj("Pet", player.transform, 0, 0, -0.5f);
+		info.webGraphics = Prefab("WebGraphics", typeof(KeepWebGraphicsRotation)).transform;
+		// PetAnimation turns its parent to point the pet along its jump or at what it clings to: a holder of its own,
+		// so that the turning leaves the box's collider alone.
+		GameObject pet = Obj("Pet", Obj("PetAxis", player.transform, 0, 0, 0).transform, 0, 0, -0.5f);
 		pet.AddComponent<MeshRenderer>();
 		var anim = Add<PetAnimation>(pet);
 		anim.animationInfo = new AnimationInfo[9];
 		for (int i = 0; i < anim.animationInfo.Length; i++) anim.animationInfo[i] = new AnimationInfo { name = ((BoxType)i).ToString() };
 		anim.altTextures = new Texture[3];
 		for (int i = 0; i < 3; i++) anim.altTextures[i] = new Texture { name = "PetAtlas" + i };
+		// The trail shows the pet's colour.
+		trail.AddComponent<TrailRenderer>();
+		var trailMaterial = Add<TrailMaterial>(trail);
+		trailMaterial.trailTextures = new Texture[info.boxInfo.Length];
+		for (int i = 0; i < info.boxInfo.Length; i++) trailMaterial.trailTextures[i] = new Texture { name = "Trail" + (BoxType)i };
 
 		Add<PlayArea>(Solid("PlayArea", 6, 2, 40, 30, true));
 		Solid("Platform", 0, 0, 4, 1, false);

@@ -1,6 +1,5 @@
-// The pets' physics and the level mechanisms. Every level: the pet's turning holder, the ice pet's slippery material, the trail that shows the
-// pet's colour, the web graphics that face the camera. Levels with an even number also hold a row of stations above
-// the main path (y 7 to 16, clear of the jump into the exit), each on its own floor where it needs one.
+// The level mechanisms: levels with an even number hold two rows of stations above the main path (y 7 to 17, clear
+// of the jump into the exit), each on its own floor where it needs one.
 using BubbleFly;
 using UnityEngine;
 
@@ -8,18 +7,6 @@ public static partial class Scenes
 {
 	static void Mechanisms(string name)
 	{
-		var info = GameObject.Find("PlayerBox").GetComponent<PlayerInfo>();
-		// PetAnimation turns its parent to point the pet along its jump or at what it clings to: a holder of its own,
-		// so that the turning leaves the box's collider alone.
-		Transform pet = GameObject.Find("Pet").transform;
-		pet.parent = Obj("PetAxis", info.transform, 0, 0, 0).transform;
-		info.boxInfo[(int)BoxType.ICE].physicMaterial = new PhysicMaterial { dynamicFriction = 0.02f };
-		info.webGraphics.gameObject.AddComponent<KeepWebGraphicsRotation>();
-		GameObject trail = GameObject.Find("Trail2");
-		trail.AddComponent<TrailRenderer>();
-		var trailMaterial = Add<TrailMaterial>(trail);
-		trailMaterial.trailTextures = new Texture[info.boxInfo.Length];
-		for (int i = 0; i < info.boxInfo.Length; i++) trailMaterial.trailTextures[i] = new Texture { name = "Trail" + (BoxType)i };
 		if (int.Parse(name) % 2 != 0) return;
 
 		// Row A (y 7.5 to 12.5): jump pad, updraft, conveyor, crumbling and lifting platforms, the switch with the lift
