@@ -93,24 +93,14 @@ public static partial class Scenes
 		GameObject improved = Obj("ImprovedResult", rt, 3f, 2f, 100);
 		Add<ImprovedResult>(improved);
 		lc.improvedRes = improved.transform;
-		Transform rb = Obj("ResultsBottom", screens, 0, -12, 0).transform;
-		Move(lc.resultScreenBottomMove, rb, new Vector3(0, -3.5f, 0), new Vector3(0, -12, 0));
-		Transform rButtons = Obj("Buttons", rb, 0, 0, 0).transform;
-		Btn<NextLevelButtonInGame>("NextLevelButtonInGame", rButtons, 3f, 0);
-		Add<HideForChallenge>(Btn<RestartLevelButtonInGame>("RestartLevelButtonInGame", rButtons, 0, 0).gameObject);
-		Btn<BackToMenuInGame>("BackToMenuInGame", rButtons, -3f, 0);
+		BottomButtons<NextLevelButtonInGame>("ResultsBottom", screens, lc.resultScreenBottomMove);
 
 		Transform ot = Obj("OptionsTop", screens, 0, 12, 0).transform;
 		Move(lc.optionsScreenMove, ot, new Vector3(0, 1, 0), new Vector3(0, 12, 0));
 		DigitGroup optionsLevel = Group("LevelNumber", ot, -6.5f, 2.5f, 2);
 		Sliders(ot, 1.5f, gameplay, lc);
 		Btn<ShowStoreButton>("ShowStoreButton", ot, 6f, 0, 1.4f, 1.4f).levelCompletion = lc;
-		Transform ob = Obj("OptionsBottom", screens, 0, -12, 0).transform;
-		Move(lc.optionsScreenBottomMove, ob, new Vector3(0, -3.5f, 0), new Vector3(0, -12, 0));
-		Transform oButtons = Obj("Buttons", ob, 0, 0, 0).transform;
-		Btn<PlayButtonInGame>("PlayButtonInGame", oButtons, 3f, 0);
-		Add<HideForChallenge>(Btn<RestartLevelButtonInGame>("RestartLevelButtonInGame", oButtons, 0, 0).gameObject);
-		Btn<BackToMenuInGame>("BackToMenuInGame", oButtons, -3f, 0);
+		BottomButtons<PlayButtonInGame>("OptionsBottom", screens, lc.optionsScreenBottomMove);
 		lc.currentLevelNum = new[] { hudLevel, resultsLevel, optionsLevel };
 
 		// The popup: hidden at z -100 (behind the UI camera); MessageBox brings it and the buttons it uses forward.
@@ -133,6 +123,17 @@ public static partial class Scenes
 		Link(gi, lc);
 		Link(gi, gameplay);
 		return gi;
+	}
+
+	// A screen's bottom panel, sliding in from below: its own button, restart (hidden in a challenge), back to the menu.
+	static void BottomButtons<T>(string name, Transform screens, MenuMovementState move) where T : Component
+	{
+		Transform panel = Obj(name, screens, 0, -12, 0).transform;
+		Move(move, panel, new Vector3(0, -3.5f, 0), new Vector3(0, -12, 0));
+		Transform buttons = Obj("Buttons", panel, 0, 0, 0).transform;
+		Btn<T>(typeof(T).Name, buttons, 3f, 0);
+		Add<HideForChallenge>(Btn<RestartLevelButtonInGame>("RestartLevelButtonInGame", buttons, 0, 0).gameObject);
+		Btn<BackToMenuInGame>("BackToMenuInGame", buttons, -3f, 0);
 	}
 
 	public static void MainMenu()
