@@ -93,6 +93,7 @@ public static partial class Scenes
 		GameObject improved = Obj("ImprovedResult", rt, 3f, 2f, 100);
 		Add<ImprovedResult>(improved);
 		lc.improvedRes = improved.transform;
+		ShareButtons(rt);
 		BottomButtons<NextLevelButtonInGame>("ResultsBottom", screens, lc.resultScreenBottomMove);
 
 		Transform ot = Obj("OptionsTop", screens, 0, 12, 0).transform;
@@ -100,6 +101,7 @@ public static partial class Scenes
 		DigitGroup optionsLevel = Group("LevelNumber", ot, -6.5f, 2.5f, 2);
 		Sliders(ot, 1.5f, gameplay, lc);
 		Btn<ShowStoreButton>("ShowStoreButton", ot, 6f, 0, 1.4f, 1.4f).levelCompletion = lc;
+		ShareButtons(ot);
 		BottomButtons<PlayButtonInGame>("OptionsBottom", screens, lc.optionsScreenBottomMove);
 		lc.currentLevelNum = new[] { hudLevel, resultsLevel, optionsLevel };
 
@@ -123,6 +125,14 @@ public static partial class Scenes
 		Link(gi, lc);
 		Link(gi, gameplay);
 		return gi;
+	}
+
+	// A screen's share and leaderboard buttons: a column on the left, clear of the digits, sliders, popup and HUD.
+	static void ShareButtons(Transform panel)
+	{
+		Btn<TwitterButton>("TwitterButton", panel, -6f, 1f);
+		Btn<FacebookButton>("FacebookButton", panel, -6f, -0.5f);
+		Btn<GameCenterButton>("GameCenterButton", panel, -6f, -2f);
 	}
 
 	// A screen's bottom panel, sliding in from below: its own button, restart (hidden in a challenge), back to the menu.
@@ -204,6 +214,7 @@ public static partial class Scenes
 		Btn<PetArrow>("PetArrowUp", pets, 6.6f, 0, 1f, 1.6f).arrowDirection = ArrowDirection.UP;
 		Btn<PetArrow>("PetArrowDown", pets, -6.6f, 0, 1f, 1.6f).arrowDirection = ArrowDirection.DOWN;
 		Btn<BackToMenu>("BackToMenu", pets, -6.6f, -4.2f, 1.2f, 1f);
+		Btn<GameCenterButton>("GameCenterButton", pets, 6.6f, 4.2f, 1.2f, 1f); // the leaderboard on the modes screen
 
 		Transform levels = Obj("Levels", pets, 0, 0, 0).transform;
 		Transform levelPages = Obj("LevelPages", levels, 0, 0, 0).transform;
@@ -227,6 +238,7 @@ public static partial class Scenes
 		Btn<LevelArrow>("LevelArrowUp", levels, 6.6f, 0, 1f, 1.6f).arrowDirection = ArrowDirection.UP;
 		Btn<LevelArrow>("LevelArrowDown", levels, -6.6f, 0, 1f, 1.6f).arrowDirection = ArrowDirection.DOWN;
 		Btn<BackToPets>("BackToPets", levels, -6.6f, -4.2f, 1.2f, 1f);
+		Btn<GameCenterButton>("GameCenterButton", levels, 6.6f, 4.2f, 1.2f, 1f); // and on the levels screen, where the pets drop out of view
 		GameObject icon = Obj("PetIcon", levels, -6.6f, 4.2f, 0);
 		icon.AddComponent<Sprite>().pixelDimensions = new Vector2(64, 64);
 		var petIcon = Add<PetIcon>(icon);

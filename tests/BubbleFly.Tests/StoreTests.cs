@@ -223,6 +223,22 @@ public class StoreTests
 		Assert.Contains("Failed to Connect", GUI.drawnText);
 	}
 
+	// The results screen's share and leaderboard buttons: the level's high-score board, and a post of the saved score.
+	[Fact]
+	public void TheResultsScreenOpensTheHighScoreBoardAndTweetsTheLevelsSavedScore()
+	{
+		Game.Load("1001");
+		TwitterAndroid.TestSetLoggedIn(true);
+		GameCenterService.TestSetAuthenticated(true);
+		FinishLevel("1002");
+		Assert.Contains("GameCenter: show leaderboard HighScore", Output(() => Tap("GameCenterButton")));
+		Tap("TwitterButton");
+		Tap("BoxConfirmButton");
+		int saved = PlayerPrefs.GetInt("levelsInformation.EasyScore.2");
+		Assert.True(saved > 0);
+		Assert.StartsWith("Just scored " + saved + " in level 2 of the Easy difficulty! ", TwitterAndroid.posts.Last());
+	}
+
 	[Fact]
 	public void FacebookWithoutASessionShowsTheLoginFailureWithOnePostsTheStatsAndLink()
 	{
