@@ -466,7 +466,7 @@ public static partial class Scenes
 
 	// AddComponent, then what Unity's scene loading does for the fields the scene file leaves out: a serializable
 	// class field gets an instance (with its own defaults), an array an empty array, a string "".
-	static T Add<T>(GameObject go) where T : Component
+	public static T Add<T>(GameObject go) where T : Component
 	{
 		T c = go.AddComponent<T>();
 		Fill(c, 0);

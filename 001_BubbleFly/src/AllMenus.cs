@@ -298,7 +298,7 @@ public class AllMenus : MonoBehaviour
 			if (isTouching){
 				// Allow user to go to next/previous page by flicking
 					
-				if (lastXPos > beginX + slideWidth) {
+				if (lastXPos > beginX + minimumSlide) {
 					
 					if (state == MenuState.MODES && petPage > 0 && petPage == beginPage) {
 						petPage--;				
@@ -310,7 +310,7 @@ public class AllMenus : MonoBehaviour
 					
 				}
 				
-				else if (lastXPos < beginX - slideWidth) {
+				else if (lastXPos < beginX - minimumSlide) {
 					
 					if (state == MenuState.MODES && petPage < totalPetPages - 1 && petPage == beginPage) {
 						petPage++;

@@ -21,9 +21,9 @@ public class CheckPoint : MonoBehaviour
         Vector3 pointC = new Vector3(transform.position.x + transform.lossyScale.x / 2, transform.position.y + transform.lossyScale.y / 2, 0);
         Vector3 pointD = new Vector3(transform.position.x - transform.lossyScale.x / 2, transform.position.y + transform.lossyScale.y / 2, 0);
         Gizmos.color = Color.blue;
-        // Highlights the active checkpoint in cyan. Runs in the editor too, so it throws when no
-        // object named "PlayerBox" is present.
-        if ((GameObject.Find("PlayerBox").GetComponent<PlayerInfo>().lastCheckpoint == transform)) Gizmos.color = Color.cyan;
+        // Highlights the active checkpoint in cyan. Runs in the editor too, where a scene may hold
+        // no object named "PlayerBox".
+        if (GameObject.Find("PlayerBox") && (GameObject.Find("PlayerBox").GetComponent<PlayerInfo>().lastCheckpoint == transform)) Gizmos.color = Color.cyan;
         Gizmos.DrawLine(pointA, pointB);
         Gizmos.DrawLine(pointB, pointC);
         Gizmos.DrawLine(pointC, pointD);

@@ -38,6 +38,9 @@ public class GravityField:MonoBehaviour {
 		this.myFixedDeltaTime = Time.fixedDeltaTime;
 		this.myFixedTime = Time.fixedTime - this.myLastFixedTime;
 		this.myLastFixedTime = Time.fixedTime;
+		// Cleared every physics step and set again by OnTriggerStay, so the zone sound stops once
+		// the player is no longer inside, and a frame without a physics step keeps it.
+		this.isTouching = false;
 		// Scales the configured force by the real step length. With a 0.02 s step the divisor is
 		// 0.02 * (100 + 6) = 2.12, so an addGravityForce.y of 212 gives 100.
 		float forceMultiply = this.myFixedTime * (100+(this.myFixedTime * 300));
@@ -68,9 +71,6 @@ public class GravityField:MonoBehaviour {
 		if (this.audio.isPlaying) {
 			this.audio.volume = GameplayInfo.effectsVolume;
 		}
-		// Cleared every frame and set again by OnTriggerStay, so the zone sound stops once the
-		// player is no longer inside.
-		this.isTouching = false;
 	}
 	
 	public virtual void OnTriggerStay (Collider other) {
@@ -104,7 +104,7 @@ public class GravityField:MonoBehaviour {
 			vector = (other.transform.position = position);
 			// Pads apply only the scaled force, without the gravity term used by non-impulse
 			// zones.
-			other.rigidbody.AddForce(this.finalGravityForce);
+			other.attachedRigidbody.AddForce(this.finalGravityForce);
 			this.lastJumpTime = Time.timeSinceLevelLoad;
 			if (other.name == "PlayerBox") {
 				PlayerInfo playerInfo = (PlayerInfo)other.GetComponent(typeof(PlayerInfo));

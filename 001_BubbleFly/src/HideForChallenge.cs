@@ -1,10 +1,10 @@
 [System.Serializable]
 public class HideForChallenge : UnityEngine.MonoBehaviour {
-	private int startPosZ;
+	private float startPosZ;
 
 	public void Awake(){
-		// z is stored truncated to an integer and restored when the level is not a challenge.
-		startPosZ=(int)transform.localPosition.z;
+		// z is stored and restored when the level is not a challenge.
+		startPosZ=transform.localPosition.z;
 	}
 
 	public void OnLevelWasLoaded (){

@@ -159,6 +159,7 @@ public class MessageBox : MonoBehaviour
         }
         else if (GameplayInfo.versionLanguage == VersionLanguage.Portuguese)
         {
+            wConfirmForfeit = "Tem certeza de que deseja sair do desafio?";
             rateThisGame1 = "Gostaria de dar uma nota para este jogo agora?";
             twitterLogin1 = "Conectar ao Twitter";
             twitterLogin2 = "Usuário";

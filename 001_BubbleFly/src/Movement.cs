@@ -319,7 +319,7 @@ public class Movement : MonoBehaviour
             }
         }
         // The second clause handles a wrapped range where min is greater than max.
-        if (keepMinEulerAngles.keepX) if ((transform.localEulerAngles.x < minEulerAngles.x && maxEulerAngles.x > minEulerAngles.x) || (transform.localEulerAngles.x > minEulerAngles.x && maxEulerAngles.x < minEulerAngles.x && (transform.localEulerAngles.x - maxEulerAngles.x > transform.localEulerAngles.x - minEulerAngles.x)))
+        if (keepMinEulerAngles.keepX) if ((transform.localEulerAngles.x < minEulerAngles.x && maxEulerAngles.x > minEulerAngles.x) || (transform.localEulerAngles.x < minEulerAngles.x && transform.localEulerAngles.x > maxEulerAngles.x && maxEulerAngles.x < minEulerAngles.x && (transform.localEulerAngles.x - maxEulerAngles.x > minEulerAngles.x - transform.localEulerAngles.x)))
             {
                 Vector3 localEulerAngles = transform.localEulerAngles;
                 localEulerAngles.x = minEulerAngles.x;

@@ -44,8 +44,8 @@ public class PauseGameButton : MonoBehaviour
             Debug.Log("--- BACK TO GAME ---");
             isBackgroundPaused = false;
             // If the game was already frozen when leaving, 1.5 is used on return instead of 0,
-            // which also unfreezes a paused options screen.
-            if (!(recTimeScale <= 0f))
+            // unless the options screen is still open, which stays paused.
+            if (!(recTimeScale <= 0f) || levelCompletion && levelCompletion.showOptionsScreen)
             {
                 Time.timeScale = recTimeScale;
             }

@@ -266,11 +266,11 @@ public class PlayerInfo : MonoBehaviour{
 		if(Application.platform != RuntimePlatform.OSXEditor && Application.platform != RuntimePlatform.WindowsEditor)
 			godMode = false;
 			
-		// This turns the percentage into a width in pixels. At 30% on a 480-wide screen it is 480
-		// - 480/70 = 474, using integer division. At 100 or more it becomes twice the screen
-		// width, which avoids dividing by zero.
+		// This turns the percentage into a width in the 480-wide frame that CheckBoxClick scales to
+		// the screen: 30% gives 144, 288 pixels on a 960-wide screen. At 100 or more it becomes
+		// twice the screen width, so the box covers the whole screen.
 		if(clickBoxSize<100)
-			clickBoxSize = Screen.width - Screen.width/(100-clickBoxSize);
+			clickBoxSize = 480*clickBoxSize/100;
 		else
 			clickBoxSize = Screen.width * 2;
 			
@@ -755,21 +755,20 @@ public class PlayerInfo : MonoBehaviour{
 		if(!isCheckingLockDeath){
 			isCheckingLockDeath = true;
 
-			// The positions are truncated to whole units, so with minMoveLock at 0.01 the check
-			// only passes when both coordinates stay in the same integer cell. Going from 3.2 to
-			// 3.9 still counts as locked and kills the pet.
-			int x = (int)transform.position.x, y = (int)transform.position.y;
+			// The pet is locked when it has moved less than minMoveLock on both axes and touches
+			// nothing, so a pet resting on the ground or moving slowly is not killed.
+			float x = transform.position.x, y = transform.position.y;
 			
 			//Waits for pet to attempt moving
 			yield return new WaitForSeconds(maxTouchlessTime);
 		
-			int boundX = (int)transform.position.x, boundY = (int)transform.position.y;
-			if(boundX < x+minMoveLock && boundX > x-minMoveLock &&
+			float boundX = transform.position.x, boundY = transform.position.y;
+			if(contactPoints == 0 && boundX < x+minMoveLock && boundX > x-minMoveLock &&
 			   boundY < y+minMoveLock && boundY > y-minMoveLock){
 				StartCoroutine(Death (transform.position, false, false, false, false, false));
+				// Cleared after a lock death too; a dying pet starts no new check until it is alive.
+				isCheckingLockDeath = false;
 			} else {
-				// The flag is cleared only when the pet has moved. After a lock death it stays
-				// set, so no new check starts before the level reloads or the death resets.
 				isCheckingLockDeath = false;
 			}
 
@@ -873,7 +872,7 @@ public class PlayerInfo : MonoBehaviour{
 	public virtual void UpdateSpiderWeb(){
 		//If short webstring, cut it
 		if(webLength<0.3f){
-			isSpiderWeb = false;
+			WebCut();
 		}
 		
 		//Web stuff
@@ -1113,8 +1112,8 @@ public class PlayerInfo : MonoBehaviour{
 			} else {
 				//Happens on clickbox, not clicking at the dots (On hybrid)(Used for Camera)
 				
-				float camX = -(Input.mousePosition.x - startCameraClick.x)/cameraDragSize / Screen.height*320;
-				float camY = -(Input.mousePosition.y - startCameraClick.y)/cameraDragSize / Screen.width*480;
+				float camX = -(Input.mousePosition.x - startCameraClick.x)/cameraDragSize / Screen.width*480;
+				float camY = -(Input.mousePosition.y - startCameraClick.y)/cameraDragSize / Screen.height*320;
 				cameraDrag = new Vector2(camX,camY);
 			}
 			
@@ -1171,7 +1170,16 @@ public class PlayerInfo : MonoBehaviour{
 				if(boxType == BoxType.BUBBLE)
 					showJumpDummy.gameObject.AddComponent< BubbleGravity >();
 				
-				showJumpDummy.rigidbody.AddForce(new Vector3(screenForceX, screenForceY,0));
+				// The preview takes the force as Jump and CheckForJump will: doubled on two objects,
+				// turned by the split modes and by CLICKTARGET.
+				Vector3 previewForce = new Vector3(screenForceX, screenForceY,0) * (contactObjects > 1 ? 2 : 1);
+				if(jumpDirectionMode == JumpDirectionMode.SPLIT_HORIZONTAL || jumpDirectionMode == JumpDirectionMode.SPLIT_ALL)
+					previewForce.x = -previewForce.x;
+				if(jumpDirectionMode == JumpDirectionMode.SPLIT_VERTICAL || jumpDirectionMode == JumpDirectionMode.SPLIT_ALL)
+					previewForce.y = -previewForce.y;
+				if(controlMode == ControlMode.CLICKTARGET)
+					previewForce = -previewForce;
+				showJumpDummy.rigidbody.AddForce(previewForce);
 				
 				Destroy(showJumpDummy.gameObject, showJumpDummyLife);
 				showJumpNext = Time.time+showJumpDelay;
@@ -1195,6 +1203,8 @@ public class PlayerInfo : MonoBehaviour{
 					arrowStep = GameObject.FindWithTag("ShowJump");
 					
 					if(arrowStep){
+						// Untagged at once, as Destroy only takes effect at the end of the frame.
+						arrowStep.tag = "Untagged";
 						Destroy(arrowStep);
 					} else {
 						break;
@@ -1488,13 +1498,13 @@ public class PlayerInfo : MonoBehaviour{
 			
 				} else if (boxType == BoxType.METAL){
 
-					if(myChosenSound < 0.5f)
+					if(myChosenSound < 0.3f)
 						mySound = jumpRingo1;
 					
-					else
+					else if(myChosenSound < 0.6f)
 						mySound = jumpRingo2;
 
-					mySound = jumpYupi1;
+					else mySound = jumpYupi1;
 					
 				} else if (boxType == BoxType.RUBBER){
 					

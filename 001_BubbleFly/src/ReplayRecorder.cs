@@ -57,6 +57,8 @@ public class ReplayRecorder : UnityEngine.MonoBehaviour {
 	/// </summary>
 	public System.Collections.IEnumerator OnLevelWasLoaded(){
 	    gameplayInfo = this.gameObject.GetComponent(typeof(GameplayInfo)) as GameplayInfo;
+		// Replay mode is set first, so that ResetInfo keeps the recorded entries to play back.
+		if(isActive) gameplayInfo.modeReplay = true;
 		// This runs before playback so that lastPlayedEntry starts at 0.
 		ResetInfo();
 		if(!isActive){
@@ -97,7 +99,7 @@ public class ReplayRecorder : UnityEngine.MonoBehaviour {
 	/// jump arguments instead of the body's velocity.
 	/// </summary>
 	public void WriteReplayInfo(bool isJump=false, float x=0, float y=0, float z=0 ){
-		if(!modeReplay && isActive){
+		if(!modeReplay && isActive && lastEntry < replayRegistry.replayEntries.Length){
 			replayRegistry.replayEntries[lastEntry].time=0;
 			replayRegistry.replayEntries[lastEntry].time=UnityEngine.Time.timeSinceLevelLoad;
 			replayRegistry.replayEntries[lastEntry].position=playerBox.transform.position;

@@ -58,7 +58,7 @@ public class Toucher : MonoBehaviour
 	public void CallRaycast()
 	{
 		// Falls back to the main camera when no UI camera exists.
-		if (!uiCamera) uiCamera = GameObject.Find("CameraUI").GetComponent<Camera>();
+		if (!uiCamera && GameObject.Find("CameraUI")) uiCamera = GameObject.Find("CameraUI").GetComponent<Camera>();
 		if (!uiCamera) uiCamera = GameObject.Find("Main Camera").GetComponent<Camera>();
 		
 		//Le as posições do mouse

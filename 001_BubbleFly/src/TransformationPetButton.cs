@@ -105,9 +105,9 @@ public class TransformationPetButton : MonoBehaviour {
 		BoxType rBoxType = BoxType.PAPER;
 		float rValue = (Random.value);
 		if (playerInfo == null) playerInfo = GameObject.Find("PlayerBox").GetComponent<PlayerInfo>();
-		// Tries up to four quarter steps upward from the random start until a type other than the
-		// current one is found; if none differs before reaching 1, the type stays unchanged.
-		for (; rValue < 1; rValue += 0.25f){
+		// Tries four quarter steps upward from the random start, wrapping past 1, until a type other
+		// than the current one is found.
+		for (int tries = 0; tries < 4; tries++, rValue = (rValue + 0.25f) % 1){
 			if (rValue > 0.75f) rBoxType = BoxType.SPIDER;
 			else if (rValue > 0.50f) rBoxType = BoxType.ADHESIVE;
 			else if (rValue > 0.25f) rBoxType = BoxType.RUBBER;

@@ -219,7 +219,7 @@ public class TutorialScreens : MonoBehaviour {
 	    else {
         	if (isTouching) {
         		//BACK
-        		if (lastXPos > beginX+slideWidth) {
+        		if (lastXPos > beginX+AllMenus.minimumSlide) {
 		        	// Only turns the page if the drag has not already changed it, so a long drag
 		        	// never skips two pages.
 		        	if (screenPage > 0 && screenPage == beginPage) {
@@ -228,7 +228,7 @@ public class TutorialScreens : MonoBehaviour {
 		    	}
 		    			    	
 		    	//NEXT
-		    	else if (lastXPos < beginX-slideWidth) {
+		    	else if (lastXPos < beginX-AllMenus.minimumSlide) {
 	    			if (screenPage < totalPages-1 && screenPage == beginPage) {
 	    				screenPage++;		 				
 		    		}

@@ -64,7 +64,7 @@ public class TwitterButton : MonoBehaviour {
 		
 	public virtual void loginDidSucceedEvent(string username){
 		Debug.Log("loginDidSucceedEvent.  username: " + username);
-		Application.OpenURL("http://www.games.example/message.php?m=loginDidSucceedEvent: " + username);
+		Application.OpenURL("https://www.games.example/message.php?m=" + System.Uri.EscapeDataString("loginDidSucceedEvent: " + username));
 		levelCompletion.tLogin = username;
 	}
 }

@@ -52,6 +52,10 @@ public class LevelPlayTests
 		Assert.False(p.isDead);
 		Assert.Equal(p.transform.position.x, Camera.main.transform.position.x, 3);
 		Assert.Equal(1, p.levelCompletion.scoreInfo.jumpCount);
+		Engine.Run(5);   // resting on the ground is no lock
+		Assert.Equal(0, PlayerPrefs.GetInt("PetItOut.totalDeaths"));
+		Program.Drag(100, 320, 300, 320);   // a press outside the centre's click box drags the camera
+		Assert.Equal(1, p.levelCompletion.scoreInfo.jumpCount);
 
 		p.controlMode = ControlMode.CLICKTARGET;
 		Program.Drag(480, 320, 400, 440);
@@ -65,7 +69,10 @@ public class LevelPlayTests
 		Put(p, -2, 13.5f);
 		Engine.Run(0.3f);
 		Assert.Equal(JumpDirectionMode.SPLIT_HORIZONTAL, p.jumpDirectionMode);
-		Program.Drag(480, 320, 240, 160);
+		Press(240, 160);
+		Engine.Run(0.8f);   // the aim preview of a second later flies mirrored, as the jump will
+		Assert.True(p.showJumpDummy.rigidbody.velocity.x < -1);
+		Release();
 		Assert.True(p.rigidbody.velocity.x < -3 && p.rigidbody.velocity.y > 3);
 		Engine.Run(0.3f);
 		Assert.Equal(JumpDirectionMode.DEFAULT, p.jumpDirectionMode);
@@ -114,6 +121,9 @@ public class LevelPlayTests
 		Assert.Equal(0f, p.rigidbody.velocity.y);
 		Program.Drag(480, 320, 480, 160);
 		Assert.True(p.rigidbody.velocity.y > 3);
+		Put(p, 17.05f, 4, 0.1f);   // drifting slowly is no lock
+		Engine.Run(6);
+		Assert.Equal(0, PlayerPrefs.GetInt("PetItOut.totalDeaths"));
 	}
 
 	[Fact]
@@ -192,6 +202,9 @@ public class LevelPlayTests
 		Put(p, -8, 9.5f);
 		Engine.Run(0.5f);
 		Assert.True(p.transform.position.y > 9.6f && p.rigidbody.velocity.y > 1);
+		GameplayInfo.gameTimeScale = 0.5f;   // the slowest speed: a physics step every other frame
+		AudioSource hum = Get<AudioSource>("Updraft");
+		for (int i = 0; i < 10; i++) { Engine.Frame(); Assert.True(hum.isPlaying); }
 	}
 
 	[Fact]
@@ -238,6 +251,23 @@ public class LevelPlayTests
 		Engine.Run(0.5f);
 		Assert.True(p.transform.position.x > 4.7f);
 		Assert.True(GameObject.Find("Turner").transform.eulerAngles.z > 10);
+
+		var swing = Scenes.Add<Movement>(new GameObject("Swing"));   // swings 30 degrees either way about x
+		swing.turnAuto = new Vector3(40, 0, 0);
+		swing.maxEulerAnglesFromStart = new Vector3(30, 0, 0);
+		bool down = false, upAgain = false;
+		float last = 0;
+		for (float t = 0; t < 3; t += Engine.FrameStep)
+		{
+			Engine.Frame();
+			float angle = swing.transform.localEulerAngles.x;
+			if (angle > 180) angle -= 360;
+			Assert.InRange(angle - last, -5f, 5f);   // no jump across the range
+			last = angle;
+			down |= angle < -25;
+			upAgain |= down && angle > 25;
+		}
+		Assert.True(upAgain);
 	}
 
 	[Fact]
@@ -286,6 +316,13 @@ public class LevelPlayTests
 		Assert.Equal(9, PlayerPrefs.GetInt("TransformIntoPAPER"));
 		Assert.Equal("TrailPAPER", GameObject.Find("Trail2").GetComponent<TrailRenderer>().material.mainTexture.name);
 		Assert.Equal(48f, GameObject.Find("PlayArea").transform.localScale.x);
+		for (int charges = 9; charges >= 0; charges--)   // a random charge always changes the pet
+		{
+			p.boxType = BoxType.SPIDER;
+			Program.Tap("TransformationPetButtonRANDOM");
+			Assert.Equal(charges, PlayerPrefs.GetInt("TransformIntoRANDOM"));
+			Assert.NotEqual(BoxType.SPIDER, p.boxType);
+		}
 	}
 
 	[Fact]

@@ -20,6 +20,9 @@ public class MenuTests
 	public void ASwipeOnTheModesScreenTurnsThePetPage()
 	{
 		AllMenus menus = Modes();
+		Program.Drag(480, 40, 470, 40);   // a drift shorter than a tenth of the screen: no page
+		Engine.Run(1);
+		Assert.Equal(0, menus.petPage);
 		Program.Drag(700, 320, 300, 320);
 		Engine.Run(1);
 		Assert.Equal(1, menus.petPage);

@@ -70,6 +70,10 @@ public class OptionsTests
 		Assert.Equal(t, Time.time);
 		TapAt(-1.8f, -0.5f);  // the speed bar a quarter along: 0.5 + 0.25 * 2
 		Assert.Equal(0f, Time.timeScale);
+		PauseGameButton pause = Game.Find<PauseGameButton>("PauseGameButton");
+		pause.SendMessage("OnApplicationPause");   // to the background and back: still paused
+		pause.SendMessage("OnApplicationPause");
+		Assert.Equal(0f, Time.timeScale);
 		Program.Tap("PlayButtonInGame");
 		Engine.Run(1);
 		Assert.False(lc.showOptionsScreen);

@@ -208,6 +208,8 @@ public class StoreTests
 		Assert.Contains("Connect With Twitter", GUI.drawnText);
 		Tap("BoxConfirmButton", 0.2f);
 		Assert.Contains("Connecting...", GUI.drawnText);
+		string opened = Output(() => GameObject.Find("TwitterButton").SendMessage("loginDidSucceedEvent", "bubble_fan"));
+		Assert.Contains("OpenURL: https://www.games.example/message.php?m=loginDidSucceedEvent%3A%20bubble_fan", opened);
 		TwitterAndroid.TestSetLoggedIn(true);
 		Engine.Run(0.5f);
 		Assert.Contains("Post stats on Twitter", GUI.drawnText);

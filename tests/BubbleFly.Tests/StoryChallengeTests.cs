@@ -54,7 +54,9 @@ public class StoryChallengeTests
 		Assert.Equal(2, tutorial.screenPage);
 		Assert.Equal(-100f, GameObject.Find("TutorialArrowUp").transform.localPosition.z);   // hidden on the last page
 
-		Program.Drag(440, 320, 520, 320);   // a swipe right: back one page
+		Program.Drag(470, 320, 480, 320);   // a drift shorter than a tenth of the screen: no page
+		Assert.Equal(2, tutorial.screenPage);
+		Program.Drag(430, 320, 530, 320);   // a swipe right: back one page
 		float left = tutorial.scrollMovement;
 		Engine.Frame();
 		Assert.InRange(tutorial.scrollMovement, 1f, left - 0.01f);   // the leftover scroll decays in real time
