@@ -389,7 +389,7 @@ public class AllMenus : MonoBehaviour
 		// If we are at the main move down
 		if(state == MenuState.MAIN){
 			
-			// MovePieces mainTop up
+			// Move mainTop up
 			if(mainTopMove.axis.position.y >  mainTopMove.mainInPos.y){
 	        	tempY = mainTopMove.axis.position.y - ((mainTopMove.mainOutPos.y - mainTopMove.mainInPos.y) / transitionsTime * Time.deltaTime);
 				tempPos = mainTopMove.axis.position;
@@ -403,7 +403,7 @@ public class AllMenus : MonoBehaviour
 				mainTopMove.axis.position = tempPos;
 			}
 			
-			// MovePieces mainBottom down
+			// Move mainBottom down
 			if(mainBottomMove.axis.position.y <  mainBottomMove.mainInPos.y){
 	        	tempY = mainBottomMove.axis.position.y + ((mainBottomMove.mainInPos.y - mainBottomMove.mainOutPos.y) / transitionsTime * Time.deltaTime);
 				tempPos = mainBottomMove.axis.position;
@@ -435,7 +435,7 @@ public class AllMenus : MonoBehaviour
 				mainTopMove.axis.position = tempPos;
 			}
 			
-			// MovePieces mainBottom up
+			// Move mainBottom up
 			if(mainBottomMove.axis.position.y >  mainBottomMove.mainOutPos.y){
 	        	tempY = mainBottomMove.axis.position.y - ((mainBottomMove.mainInPos.y - mainBottomMove.mainOutPos.y) / transitionsTime * Time.deltaTime);
 				tempPos = mainBottomMove.axis.position;

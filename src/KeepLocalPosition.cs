@@ -6,7 +6,7 @@ public class KeepLocalPosition : MonoBehaviour {
 
 
 	/// <summary>
-	/// Kept from the file's own notes: localPosition is read in Start and written in Update.
+	/// localPosition is read in Start and written in Update.
 	/// </summary>
 	public void Start () {//Do not localPosition on Awake()
 		originalPos = transform.localPosition;		

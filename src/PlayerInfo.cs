@@ -469,7 +469,6 @@ public class PlayerInfo : MonoBehaviour{
 	//OnCollisionStay
 	public virtual void OnCollisionStay(Collision collision){
 	
-		//PART 2
 		//Adhesive calculations
 		CheckCollision(collision);
 		
