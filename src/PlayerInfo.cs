@@ -250,7 +250,6 @@ public class PlayerInfo : MonoBehaviour{
 		GameObject gameInfoGlob = GameObject.Find("GameInfo");
 		levelCompletion = gameInfoGlob.GetComponent< LevelCompletion >();
 		gameplayInfo = gameInfoGlob.GetComponent< GameplayInfo >();
-		levelCompletion = gameInfoGlob.GetComponent< LevelCompletion >();
 		
 		modeReplay = gameplayInfo.modeReplay;	
 		
@@ -1154,7 +1153,6 @@ public class PlayerInfo : MonoBehaviour{
 			if(Time.time > showJumpNext && contactPoints>0 && boxType != BoxType.ZERO_GRAVITY){
 				isShowingJump = true;
 				showJumpDummy = Instantiate(showJumpPrefab, new Vector3(transform.position.x, transform.position.y-0.1f, 0.1f), transform.rotation) as Transform;
-				showJumpDummy.rigidbody.mass = rigidbody.mass;
 				showJumpDummy.rigidbody.mass = rigidbody.mass;
 				showJumpDummy.rigidbody.drag = rigidbody.drag;
 

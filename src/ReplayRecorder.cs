@@ -100,7 +100,6 @@ public class ReplayRecorder : UnityEngine.MonoBehaviour {
 	/// </summary>
 	public void WriteReplayInfo(bool isJump=false, float x=0, float y=0, float z=0 ){
 		if(!modeReplay && isActive && lastEntry < replayRegistry.replayEntries.Length){
-			replayRegistry.replayEntries[lastEntry].time=0;
 			replayRegistry.replayEntries[lastEntry].time=UnityEngine.Time.timeSinceLevelLoad;
 			replayRegistry.replayEntries[lastEntry].position=playerBox.transform.position;
 			replayRegistry.replayEntries[lastEntry].isDead=playerInfo.isDead;

@@ -324,8 +324,6 @@ namespace BubbleFly
                 this.showScore.SetValue(0f);
                 this.showMinutes.SetValue(0f);
                 this.showSeconds.SetValue(0f);
-                this.showMinutes.SetValue(0f);
-                this.showSeconds.SetValue(0f);
                 this.showStars.SetValue(0);
                 this.showTrophy.SetValue(0);
                 // Scene names are numeric, with each difficulty offset by 1000. For example scene
