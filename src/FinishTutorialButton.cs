@@ -19,8 +19,8 @@ public class FinishTutorialButton:MonoBehaviour {
 		float posX = this .transform.localPosition.x + 13*(this.tutorial.totalPages-1);
 		Vector3 localPosition = this .transform.localPosition;
 		// Vector3 is a struct, so the copy is edited and then assigned back to localPosition.
-		float num = (localPosition.x = posX);
-		Vector3 vector3 = (this .transform.localPosition = localPosition);
+		localPosition.x = posX;
+		this .transform.localPosition = localPosition;
 	}
 	
 	public virtual void OnClicked () {

@@ -94,14 +94,12 @@ public class GravityField:MonoBehaviour {
 			// Zeroing the velocity and snapping x and y to the pad centre means each launch starts
 			// from the same state.
 			other.attachedRigidbody.velocity = Vector3.zero;
-			float num = this.transform.position.x;
 			Vector3 position = other.transform.position;
-			float num2 = (position.x = num);
-			Vector3 vector = (other.transform.position = position);
-			num = this.transform.position.y;
+			position.x = this.transform.position.x;
+			other.transform.position = position;
 			position = other.transform.position;
-			float num3 = (position.y = num);
-			vector = (other.transform.position = position);
+			position.y = this.transform.position.y;
+			other.transform.position = position;
 			// Pads apply only the scaled force, without the gravity term used by non-impulse
 			// zones.
 			other.attachedRigidbody.AddForce(this.finalGravityForce);

@@ -38,10 +38,9 @@ public class LevelTransition:MonoBehaviour {
 	}
 	
 	public virtual void Start () {
-		float z = -0.2F;
 		Vector3 position = this.transform.position;
-		float num = (position.z = z);
-		Vector3 vector = (this.transform.position = position);
+		position.z = -0.2F;
+		this.transform.position = position;
 		this.updateDone = false;
 		// Scene names must parse as integers. Otherwise Int32.Parse throws and nothing further in
 		// Start runs.
@@ -57,7 +56,7 @@ public class LevelTransition:MonoBehaviour {
 		}
 		// The next level name comes from the current number plus one. "0005" gives "0006", "0012"
 		// gives "0013", and "1018" gives "1019" with no padding.
-		this.levelToLoad = unchecked(addString + (currentLevel+1));
+		this.levelToLoad = addString + (currentLevel+1);
 		this.playerInfo = ((PlayerInfo)GameObject.Find("PlayerBox").GetComponent(typeof(PlayerInfo)));
 	}
 	
@@ -83,7 +82,7 @@ public class LevelTransition:MonoBehaviour {
 				yield return new WaitForSeconds(3);
 				this.finishedAnimation = true;
 				string curLevel = Application.loadedLevelName;
-				if ((curLevel == "0012" || curLevel == "1018" || curLevel == "2018" || curLevel == "3018" || curLevel == "4006" || curLevel == "5000")) {
+				if (curLevel == "0012" || curLevel == "1018" || curLevel == "2018" || curLevel == "3018" || curLevel == "4006" || curLevel == "5000") {
 					levelCompletion.showCongratsMessage = true;
 				}
 			}
@@ -98,7 +97,7 @@ public class LevelTransition:MonoBehaviour {
 		}
 		// Six touches, three within the left 10% of the screen and three within the right 10%, do
 		// the same. The count stops at the first touch in the middle.
-		if ((Input.touchCount == 6 && !WChallenge.isChallenge)) {
+		if (Input.touchCount == 6 && !WChallenge.isChallenge) {
 			int leftPoints = 0;
 			int rightPoints = 0;
 			for (int i = 0; i < 6; i++) {
@@ -112,7 +111,7 @@ public class LevelTransition:MonoBehaviour {
 					break;
 				}
 			}
-			if ((leftPoints == 3 && rightPoints == 3)) {
+			if (leftPoints == 3 && rightPoints == 3) {
 				((Movement)this.gameObject.GetComponent(typeof(Movement))).stateOn = true;
 				GameObject.Find("PlayerBox").transform.position = this.transform.position;
 			}
@@ -126,21 +125,21 @@ public class LevelTransition:MonoBehaviour {
 				this.updateDone = true;
 				levelCompletion.LevelTransition(this.otherObject, this.playerInfo);
 				string curLevel = Application.loadedLevelName;
-				if ((curLevel == "0012" || curLevel == "1018" || curLevel == "2018" || curLevel == "3018" || curLevel == "4006")) {
+				if (curLevel == "0012" || curLevel == "1018" || curLevel == "2018" || curLevel == "3018" || curLevel == "4006") {
 					levelCompletion.showCongratsMessage = true;
 				}
-				if ((GameplayInfo.appVariation == AppVariation.LITE || GameplayInfo.appVariation == AppVariation.HDLITE)) {
+				if (GameplayInfo.appVariation == AppVariation.LITE || GameplayInfo.appVariation == AppVariation.HDLITE) {
 					// The rating prompt is stored per version number, so a new version can ask
 					// again.
-					if (PlayerPrefs.GetInt(unchecked("RateThisVersion:" + GameplayInfo.versionNumber), 0) == 0) {
-						if ((curLevel == "0012" || curLevel == "1006" || curLevel == "2006" || curLevel == "3006" || curLevel == "4006" || curLevel == "5006")) {
+					if (PlayerPrefs.GetInt("RateThisVersion:" + GameplayInfo.versionNumber, 0) == 0) {
+						if (curLevel == "0012" || curLevel == "1006" || curLevel == "2006" || curLevel == "3006" || curLevel == "4006" || curLevel == "5006") {
 							levelCompletion.showRateThisGame = true;
 						}
 					}
 				}
 				else {
-					if (PlayerPrefs.GetInt(unchecked("RateThisVersion:" + GameplayInfo.versionNumber), 0) == 0) {
-						if ((curLevel == "0018" || curLevel == "0030" || curLevel == "1006" || curLevel == "1012" || curLevel == "1018" || curLevel == "1030" || curLevel == "2006" || curLevel == "2012" || curLevel == "2018" || curLevel == "2030" || curLevel == "3006" || curLevel == "3012" || curLevel == "3018" || curLevel == "3030" || curLevel == "4006" || curLevel == "4012" || curLevel == "4018" || curLevel == "4030" || curLevel == "5006" || curLevel == "5012" || curLevel == "5018" || curLevel == "5030" || curLevel == "6006" || curLevel == "6012" || curLevel == "6018" || curLevel == "6024" || curLevel == "7006" || curLevel == "7012")) {
+					if (PlayerPrefs.GetInt("RateThisVersion:" + GameplayInfo.versionNumber, 0) == 0) {
+						if (curLevel == "0018" || curLevel == "0030" || curLevel == "1006" || curLevel == "1012" || curLevel == "1018" || curLevel == "1030" || curLevel == "2006" || curLevel == "2012" || curLevel == "2018" || curLevel == "2030" || curLevel == "3006" || curLevel == "3012" || curLevel == "3018" || curLevel == "3030" || curLevel == "4006" || curLevel == "4012" || curLevel == "4018" || curLevel == "4030" || curLevel == "5006" || curLevel == "5012" || curLevel == "5018" || curLevel == "5030" || curLevel == "6006" || curLevel == "6012" || curLevel == "6018" || curLevel == "6024" || curLevel == "7006" || curLevel == "7012") {
 							levelCompletion.showRateThisGame = true;
 						}
 					}
@@ -176,14 +175,14 @@ public class LevelTransition:MonoBehaviour {
 				float distY = this.transform.position.y - playerObject.transform.position.y;
 				// Each frame the player moves distDamp of the remaining distance per second toward
 				// the exit. With distX 1 and a 0.02 s frame it moves 0.014.
-				float num = playerObject.transform.position.x + (distX*this.distDamp*Time.deltaTime);
+				float newX = playerObject.transform.position.x + (distX*this.distDamp*Time.deltaTime);
 				Vector3 position = playerObject.transform.position;
-				float num2 = (position.x = num);
-				Vector3 vector = (playerObject.transform.position = position);
-				float num3 = playerObject.transform.position.y + (distY*this.distDamp*Time.deltaTime);
+				position.x = newX;
+				playerObject.transform.position = position;
+				float newY = playerObject.transform.position.y + (distY*this.distDamp*Time.deltaTime);
 				position = playerObject.transform.position;
-				float num4 = (position.y = num3);
-				vector = (playerObject.transform.position = position);
+				position.y = newY;
+				playerObject.transform.position = position;
 				// The player orbits the exit centre at playerRot degrees per second, while the pet
 				// sprite spins on its own axis.
 				playerObject.transform.RotateAround(this.transform.position, Vector3.forward, this.playerRot*Time.deltaTime);
@@ -195,14 +194,12 @@ public class LevelTransition:MonoBehaviour {
 				// snapped to the centre, the pet is hidden and the animation ends.
 				if (distX > (0f - this.minDist) && distX < this.minDist && distY > (0f - this.minDist) && distY < this.minDist) {
 					petObject.transform.localScale = Vector3.zero;
-					float num5 = this.transform.position.x;
 					position = playerObject.transform.position;
-					float num6 = (position.x = num5);
-					vector = (playerObject.transform.position = position);
-					float num7 = this.transform.position.y;
+					position.x = this.transform.position.x;
+					playerObject.transform.position = position;
 					position = playerObject.transform.position;
-					float num8 = (position.y = num7);
-					vector = (playerObject.transform.position = position);
+					position.y = this.transform.position.y;
+					playerObject.transform.position = position;
 					this.finishedAnimation = true;
 				}
 			}
@@ -211,27 +208,24 @@ public class LevelTransition:MonoBehaviour {
 	
 	public virtual void OnDrawGizmos () {
 		// Outlines the exit's lossyScale rectangle in magenta on the z = 0 plane.
-		float frontLeftX = this.transform.position.x - this.transform.lossyScale.x/2;
-		float frontLeftY = this.transform.position.y;
+		float bottomLeftX = this.transform.position.x - this.transform.lossyScale.x/2;
+		float bottomLeftY = this.transform.position.y;
 		Vector3 lossyScale = this.transform.lossyScale;
-		Vector3 frontLeft = new Vector3(frontLeftX, frontLeftY - lossyScale.y/2, 0);
-		float backLeftX = this.transform.position.x + this.transform.lossyScale.x/2;
-		float backLeftY = this.transform.position.y;
-		lossyScale = this.transform.lossyScale;
-		Vector3 backLeft = new Vector3(backLeftX, backLeftY - lossyScale.y/2, 0);
-		float backRightX = this.transform.position.x + this.transform.lossyScale.x/2;
-		float backRightY = this.transform.position.y;
-		lossyScale = this.transform.lossyScale;
-		Vector3 backRight = new Vector3(backRightX, backRightY + lossyScale.y/2, 0);
-		float frontRightX = this.transform.position.x - this.transform.lossyScale.x/2;
-		float frontRightY = this.transform.position.y;
-		lossyScale = this.transform.lossyScale;
-		Vector3 frontRight = new Vector3(frontRightX, frontRightY + lossyScale.y/2, 0);
+		Vector3 bottomLeft = new Vector3(bottomLeftX, bottomLeftY - lossyScale.y/2, 0);
+		float bottomRightX = this.transform.position.x + this.transform.lossyScale.x/2;
+		float bottomRightY = this.transform.position.y;
+		Vector3 bottomRight = new Vector3(bottomRightX, bottomRightY - lossyScale.y/2, 0);
+		float topRightX = this.transform.position.x + this.transform.lossyScale.x/2;
+		float topRightY = this.transform.position.y;
+		Vector3 topRight = new Vector3(topRightX, topRightY + lossyScale.y/2, 0);
+		float topLeftX = this.transform.position.x - this.transform.lossyScale.x/2;
+		float topLeftY = this.transform.position.y;
+		Vector3 topLeft = new Vector3(topLeftX, topLeftY + lossyScale.y/2, 0);
 		Gizmos.color = Color.magenta;
-		Gizmos.DrawLine(frontLeft, backLeft);
-		Gizmos.DrawLine(backLeft, backRight);
-		Gizmos.DrawLine(backRight, frontRight);
-		Gizmos.DrawLine(frontRight, frontLeft);
+		Gizmos.DrawLine(bottomLeft, bottomRight);
+		Gizmos.DrawLine(bottomRight, topRight);
+		Gizmos.DrawLine(topRight, topLeft);
+		Gizmos.DrawLine(topLeft, bottomLeft);
 	}
 	
 	public virtual void Main () {

@@ -24,11 +24,11 @@ public class PetSwitchField : MonoBehaviour
     /// </summary>
     public virtual void UpdateCraze(Collider other, BoxType boxType)
     {
-        if (!other.collider.isTrigger) if ((((other.gameObject.GetComponent(typeof(PlayerInfo)) as PlayerInfo))) != (null))
+        if (!other.collider.isTrigger) if ((other.gameObject.GetComponent(typeof(PlayerInfo)) as PlayerInfo) != null)
             {
                 (other.gameObject.GetComponent(typeof(PlayerInfo)) as PlayerInfo).boxType = boxType;
             }
-            else if ((((other.gameObject.GetComponent(typeof(MimicInfo)) as MimicInfo))) != (null))
+            else if ((other.gameObject.GetComponent(typeof(MimicInfo)) as MimicInfo) != null)
             {
                 (other.gameObject.GetComponent(typeof(MimicInfo)) as MimicInfo).boxType = boxType;
             }
