@@ -28,21 +28,18 @@ public class AdjustPositionForDevice : MonoBehaviour
     public virtual void AdjustPosition(Vector3 targetPos)
     {
         if (adjustAxis.x){
-            var targetX = targetPos.x;
             // Vector3 is a struct, so the copy is edited and then assigned back; setting
             // transform.localPosition.x directly does not compile.
             var localPos = transform.localPosition;
-            localPos.x = targetX;
+            localPos.x = targetPos.x;
             transform.localPosition = localPos;
         }else if (adjustAxis.y){
-            var targetY = targetPos.y;
             var localPos2 = transform.localPosition;
-            localPos2.y = targetY;
+            localPos2.y = targetPos.y;
             transform.localPosition = localPos2;
         }else if (adjustAxis.z){
-            var targetZ = targetPos.z;
             var localPos3 = transform.localPosition;
-            localPos3.z = targetZ;
+            localPos3.z = targetPos.z;
             transform.localPosition = localPos3;
         }
     }

@@ -138,28 +138,24 @@ public class AllMenus : MonoBehaviour
 		
 		// Start off with moves set to whatever we need
 		// Set position of the Splash Screen to the far out
-		var x_1 = splashScreenMove.mainOutPos.x;
 		// Only x is written and y and z are kept, because each panel slides along a single axis.
 		var tempPos = splashScreenMove.axis.position;
-		tempPos.x = x_1;
+		tempPos.x = splashScreenMove.mainOutPos.x;
 		splashScreenMove.axis.position = tempPos;
 		
 		// Set position of the mainTop to the far out
-		var y_1 = mainTopMove.mainOutPos.y;
 		tempPos = mainTopMove.axis.position;
-		tempPos.y = y_1;
+		tempPos.y = mainTopMove.mainOutPos.y;
 		mainTopMove.axis.position = tempPos;
 		
 		// Set position of the mainBottom to the far out
-		var y_2 = mainBottomMove.mainOutPos.y;
 		tempPos = mainBottomMove.axis.position;
-		tempPos.y = y_2;
+		tempPos.y = mainBottomMove.mainOutPos.y;
 		mainBottomMove.axis.position = tempPos;
 		
 		// Set position of the pets to the far out
-		var x_2 = petMove.mainOutPos.x;
 		tempPos = petMove.axis.position;
-		tempPos.x = x_2;
+		tempPos.x = petMove.mainOutPos.x;
 		petMove.axis.position = tempPos;
 		
 		// Set position of the levels to the far out
@@ -167,15 +163,13 @@ public class AllMenus : MonoBehaviour
 			// The pet axis also carries the level menu vertically. When the saved state is the
 			// level TOP view, it starts at the negated level out-position, which is where
 			// MovePieces sends it for that view.
-			var y_4 = -levelMove.mainOutPos.y;
 			tempPos = petMove.axis.position;
-			tempPos.y = y_4;
+			tempPos.y = -levelMove.mainOutPos.y;
 			petMove.axis.position = tempPos;
 		}
 		else{
-			var y_3 = levelMove.mainOutPos.y;
 			tempPos = petMove.axis.position;
-			tempPos.y = y_3;
+			tempPos.y = levelMove.mainOutPos.y;
 			petMove.axis.position = tempPos;
 		}
 		

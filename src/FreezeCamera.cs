@@ -8,42 +8,38 @@ public class FreezeCamera : MonoBehaviour {
 	PlayerInfo playerInfo;
 	
 	/// <summary>
-	/// Renames the camera so lookups by that name find it, then sets depths; children stay about
-	/// 18.8 in front in HD (-11 plus 10.8) and 15.8 otherwise (-8 plus 7.8), with Trail2 0.3
+	/// Renames the camera so lookups by that name find it, then sets depths: the camera at z -11
+	/// in HD and -8 otherwise, its child GameObject at local z 10.8 and 7.8, with Trail2 0.3
 	/// further.
 	/// </summary>
 	public virtual void Awake () {
 	transform.gameObject.name = "Main Camera";
 		if (GameplayInfo.appVariation == AppVariation.HD) {							
 			Vector3 cameraDepth = transform.position;
-			var newZ = -11;
-			cameraDepth.z = newZ;
+			cameraDepth.z = -11;
 			transform.position = cameraDepth;	
 				
 			// Needs the children Childrens/GameObject and Childrens/Trail2; a missing one throws
 			// here.
 			Vector3 pieceDepth = transform.Find("Childrens").transform.Find("GameObject").localPosition;
-			var pieceNewZ = 10.8f;
-			pieceDepth.z = pieceNewZ;		
+			pieceDepth.z = 10.8f;		
 			transform.Find("Childrens").transform.Find("GameObject").localPosition = pieceDepth;				
-		    var horizontalExpander = transform.Find("Childrens").transform.Find("Trail2").localPosition;
-			horizontalExpander.z = 11.1f;
-			transform.Find("Childrens").transform.Find("Trail2").localPosition = horizontalExpander;				
+		    var trailDepth = transform.Find("Childrens").transform.Find("Trail2").localPosition;
+			trailDepth.z = 11.1f;
+			transform.Find("Childrens").transform.Find("Trail2").localPosition = trailDepth;				
 		}
 		
 		else {
 			Vector3 cameraDepth = transform.position;
-			var newZ = -8;
-			cameraDepth.z = newZ;
+			cameraDepth.z = -8;
 			transform.position = cameraDepth;		
 				
 			Vector3 pieceDepth = transform.Find("Childrens").transform.Find("GameObject").localPosition;
-			var pieceNewZ = 7.8f;
-			pieceDepth.z = pieceNewZ;		
+			pieceDepth.z = 7.8f;		
 			transform.Find("Childrens").transform.Find("GameObject").localPosition = pieceDepth;				
-		    var horizontalExpander = transform.Find("Childrens").transform.Find("Trail2").localPosition;
-			horizontalExpander.z = 8.1f;
-			transform.Find("Childrens").transform.Find("Trail2").localPosition = horizontalExpander;				
+		    var trailDepth = transform.Find("Childrens").transform.Find("Trail2").localPosition;
+			trailDepth.z = 8.1f;
+			transform.Find("Childrens").transform.Find("Trail2").localPosition = trailDepth;				
 		}
 	}
 
@@ -64,57 +60,49 @@ public class FreezeCamera : MonoBehaviour {
 		
 		if (activeForGameplay) {
 			if (!playerInfo.isDead) {
-				Vector3 cameraTransform = transform.position;
-				var fixedX = playerBox.position.x + playerInfo.cameraDrag.x;
-				cameraTransform.x = fixedX;
-				transform.position = cameraTransform;
+				Vector3 cameraPosition = transform.position;
+				cameraPosition.x = playerBox.position.x + playerInfo.cameraDrag.x;
+				transform.position = cameraPosition;
 				
 				
-				Vector3 cameraTransform2 = transform.position;
-				var fixedY = playerBox.position.y + playerInfo.cameraDrag.y;
-				cameraTransform2.y = fixedY;
-				transform.position = cameraTransform2;
-				
-				
-				
-				Vector3 cameraTransform3 = childrens.localPosition;
-				var fixedX2 = -playerInfo.cameraDrag.x;
-				cameraTransform3.x = fixedX2;
-				childrens.localPosition = cameraTransform3;
+				Vector3 cameraPosition2 = transform.position;
+				cameraPosition2.y = playerBox.position.y + playerInfo.cameraDrag.y;
+				transform.position = cameraPosition2;
 				
 				
 				
-				Vector3 cameraTransform4 = childrens.localPosition;
-				var fixedY2 = -playerInfo.cameraDrag.y;
-				cameraTransform4.y = fixedY2;
-				childrens.localPosition = cameraTransform4;				
+				Vector3 childrensPosition = childrens.localPosition;
+				childrensPosition.x = -playerInfo.cameraDrag.x;
+				childrens.localPosition = childrensPosition;
+				
+				
+				
+				Vector3 childrensPosition2 = childrens.localPosition;
+				childrensPosition2.y = -playerInfo.cameraDrag.y;
+				childrens.localPosition = childrensPosition2;				
 				
 			}
 			else {
-				Vector3 cameraTransform = transform.position;
-				var fixedX = playerBox.position.x + playerInfo.cameraDrag.x;
-				cameraTransform.x = fixedX;
-				transform.position = cameraTransform;
+				Vector3 cameraPosition = transform.position;
+				cameraPosition.x = playerBox.position.x + playerInfo.cameraDrag.x;
+				transform.position = cameraPosition;
 				
 				
-				Vector3 cameraTransform2 = transform.position;
-				var fixedY = playerBox.position.y + playerInfo.cameraDrag.y;
-				cameraTransform2.y = fixedY;
-				transform.position = cameraTransform2;
-				
-				
-				
-				Vector3 cameraTransform3 = childrens.localPosition;
-				var fixedX2 = -playerInfo.cameraDrag.x;
-				cameraTransform3.x = fixedX2;
-				childrens.localPosition = cameraTransform3;
+				Vector3 cameraPosition2 = transform.position;
+				cameraPosition2.y = playerBox.position.y + playerInfo.cameraDrag.y;
+				transform.position = cameraPosition2;
 				
 				
 				
-				Vector3 cameraTransform4 = childrens.localPosition;
-				var fixedY2 = -playerInfo.cameraDrag.y;
-				cameraTransform4.y = fixedY2;
-				childrens.localPosition = cameraTransform4;				
+				Vector3 childrensPosition = childrens.localPosition;
+				childrensPosition.x = -playerInfo.cameraDrag.x;
+				childrens.localPosition = childrensPosition;
+				
+				
+				
+				Vector3 childrensPosition2 = childrens.localPosition;
+				childrensPosition2.y = -playerInfo.cameraDrag.y;
+				childrens.localPosition = childrensPosition2;				
 			}
 		}
 	}

@@ -52,38 +52,32 @@ public class JumpArrow : MonoBehaviour {
         		// The arrow is shown at z 7 and hidden by moving it to z -100 rather than
         		// disabling it.
         		Vector3 invertedArrow = transform.parent.transform.localPosition;
-        		var fixedZ = 7;
-				invertedArrow.z = fixedZ;
+				invertedArrow.z = 7;
 		        transform.parent.transform.localPosition = invertedArrow;
 		         	        		        			
 		        Vector3 rotation = transform.parent.transform.localEulerAngles;
-		        var newAngle = jumpRotation;
-		        rotation.z = newAngle;
+		        rotation.z = jumpRotation;
 		        transform.parent.transform.localEulerAngles = rotation;          
 
 	        	var length = jumpStrength/scaleConvertion;
 	            
-	            var xWidth = length;
 		        Vector3 scale = transform.localScale;
-		        scale.x = xWidth;
+		        scale.x = length;
 		        transform.localScale = scale;
 		        
 		        
 				// Moves the arrow back as it grows, for example length 0.5 gives x -3.2.
-				var xPos = length/-0.2f - 0.7f; 
 				Vector3 xPosition = transform.localPosition;
-				xPosition.x = xPos;
+				xPosition.x = length/-0.2f - 0.7f;
 		        transform.localPosition = xPosition;
 
-				var zWidth = transform.localScale.x*0.35f;
 				Vector3 zScale = transform.localScale;
-				zScale.z = zWidth;
+				zScale.z = transform.localScale.x*0.35f;
 		        transform.localScale = zScale;
 		        
 		        
-				var zPos = 0.1f; 
 				Vector3 zPosition = transform.localPosition;
-				zPosition.z = zPos;
+				zPosition.z = 0.1f;
 		        transform.localPosition = zPosition;	        
 			}
 	
@@ -91,8 +85,7 @@ public class JumpArrow : MonoBehaviour {
        		    jumpRotation = 0;						
 	        	
         		Vector3 normalArrow = transform.parent.transform.localPosition;
-        		var fixedZ = -100;
-				normalArrow.z = fixedZ;
+				normalArrow.z = -100;
 		        transform.parent.transform.localPosition = normalArrow;		        							
 	        }
         }
@@ -102,8 +95,7 @@ public class JumpArrow : MonoBehaviour {
 		    jumpRotation = 0;
         		
     		Vector3 normalArrow = transform.parent.transform.localPosition;
-    		var fixedZ = -100;
-			normalArrow.z = fixedZ;
+			normalArrow.z = -100;
 	        transform.parent.transform.localPosition = normalArrow;
         }
 	}

@@ -57,8 +57,7 @@ public class MimicInfo : MonoBehaviour {
 	    
 		// Fixes the box at z -0.31 before its start position is stored.
 		var pos = transform.position;
-		var fixedZ = -0.31f;
-		pos.z = fixedZ;
+		pos.z = -0.31f;
 		transform.position = pos;
 
 	    originalPos = transform.position;

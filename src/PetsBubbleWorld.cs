@@ -29,9 +29,8 @@ public class PetsBubbleWorld : MonoBehaviour
 		// and leave no gap in the row.
 		if(turnAllOn || turnSapoOn || PlayerPrefs.GetInt("PetItOut.sapoFinished", 0) == 1)
 		{
-			float storeNextPosX = nextPosX;
 			Vector3 curPosL = sapo.localPosition;
-			curPosL.x = storeNextPosX;
+			curPosL.x = nextPosX;
 			sapo.localPosition = curPosL;	
 			
 			// nextPosX keeps moving through Start, so running Start a second time would shift the
@@ -41,9 +40,8 @@ public class PetsBubbleWorld : MonoBehaviour
 		
 		if(turnAllOn || turnPatoOn || PlayerPrefs.GetInt("PetItOut.patoFinished", 0) == 1)
 		{
-			float storeNextPosX = nextPosX;
 			Vector3 curPosLP = pato.localPosition;
-			curPosLP.x = storeNextPosX;
+			curPosLP.x = nextPosX;
 			pato.localPosition = curPosLP;	
 			
 			nextPosX += petDistance;
@@ -51,9 +49,8 @@ public class PetsBubbleWorld : MonoBehaviour
 
 		if(turnAllOn || turnMacacoOn || PlayerPrefs.GetInt("PetItOut.macacoFinished", 0) == 1)
 		{
-			float storeNextPosX = nextPosX;
 			Vector3 curPosLM = macaco.localPosition;
-			curPosLM.x = storeNextPosX;
+			curPosLM.x = nextPosX;
 			macaco.localPosition = curPosLM;	
 			
 			nextPosX += petDistance;
@@ -61,9 +58,8 @@ public class PetsBubbleWorld : MonoBehaviour
 		
 		if(turnAllOn || turnPinguimOn || PlayerPrefs.GetInt("PetItOut.pinguimFinished", 0) == 1)
 		{
-			float storeNextPosX = nextPosX;
 			Vector3 curPosLPi = pinguim.localPosition;
-			curPosLPi.x = storeNextPosX;
+			curPosLPi.x = nextPosX;
 			pinguim.localPosition = curPosLPi;	
 			
 			nextPosX += petDistance;
@@ -71,9 +67,8 @@ public class PetsBubbleWorld : MonoBehaviour
 
 		if(turnAllOn || turnBaiacuOn || PlayerPrefs.GetInt("PetItOut.baiacuFinished", 0) == 1)
 		{
-			float storeNextPosX = nextPosX;
 			Vector3 curPosLBa = baiacu.localPosition;
-			curPosLBa.x = storeNextPosX;
+			curPosLBa.x = nextPosX;
 			baiacu.localPosition = curPosLBa;	
 			
 			nextPosX += petDistance;
@@ -81,9 +76,8 @@ public class PetsBubbleWorld : MonoBehaviour
 
 		if(turnAllOn || turnEtOn || PlayerPrefs.GetInt("PetItOut.etFinished", 0) == 1)
 		{
-			float storeNextPosX = nextPosX;
 			Vector3 curPosLE = et.localPosition;
-			curPosLE.x = storeNextPosX;
+			curPosLE.x = nextPosX;
 			et.localPosition = curPosLE;	
 			
 			nextPosX += petDistance;

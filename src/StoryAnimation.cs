@@ -93,19 +93,15 @@ public class StoryAnimation : MonoBehaviour {
 			if (curFrame < frameList.Length)
 			{
 				//move a anterior, para frente
-                float position = offPosZ;
-
 				// The previous frame is parked at offPosZ and the new one brought to onPosZ.
 				Vector3 previousPos = frameList[curFrame - 1].image.transform.position;
-				previousPos.z = position;
+				previousPos.z = offPosZ;
 				frameList[curFrame - 1].image.transform.position = previousPos;
 				frameList[curFrame - 1].image.stateOn = false;
 
 				//Move a nova para o centro!
-                position = onPosZ;
-
 				Vector3 currentPos = frameList[curFrame].image.transform.position;
-				currentPos.z = position;
+				currentPos.z = onPosZ;
 				frameList[curFrame].image.transform.position = currentPos;
 			}
 				

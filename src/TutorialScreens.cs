@@ -62,9 +62,8 @@ public class TutorialScreens : MonoBehaviour {
 		transform.position = gamePlayInfo.transform.position;
 		// Keeps the tutorial 5.1 units in front of LevelCompletion on z, whatever depth GameInfo
 		// has.
-		var fixedZ = levelCompletion.transform.position.z + 5.1f;
 		var pos = transform.position;
-		pos.z = fixedZ;
+		pos.z = levelCompletion.transform.position.z + 5.1f;
 		transform.position = pos;
 
     }
@@ -182,9 +181,8 @@ public class TutorialScreens : MonoBehaviour {
 			GameplayInfo.gameTimeScale = 0;
 					
 			transform.position = gameInfo.transform.position;
-			var fixedZ = levelCompletion.transform.position.z + 5.1f;
 			var pos = transform.position;
-			pos.z = fixedZ;
+			pos.z = levelCompletion.transform.position.z + 5.1f;
 			transform.position = pos;
 	    
 		}
@@ -265,23 +263,20 @@ public class TutorialScreens : MonoBehaviour {
 	        // Eases towards the page centre by a fraction of the gap each frame, for example 8 *
 	        // 0.016 which is about 13 percent at 60 fps.
 	        if (screenAxis.localPosition.x > targetAxis+minPageAdjust) {    	   	    
-				var newXpos = screenAxis.localPosition.x - (screenAxis.localPosition.x - targetAxis) * axisDamping * GameplayInfo.realDeltaTime;
 				Vector3 newPos = screenAxis.localPosition;
-				newPos.x = newXpos;
+				newPos.x = screenAxis.localPosition.x - (screenAxis.localPosition.x - targetAxis) * axisDamping * GameplayInfo.realDeltaTime;
 		        screenAxis.localPosition = newPos;
 	        }
 
 	        else if (screenAxis.localPosition.x < targetAxis-minPageAdjust) {    	   	    
-				var newXpos = screenAxis.localPosition.x - (screenAxis.localPosition.x - targetAxis) * axisDamping * GameplayInfo.realDeltaTime;
 				Vector3 newPos = screenAxis.localPosition;
-				newPos.x = newXpos;
+				newPos.x = screenAxis.localPosition.x - (screenAxis.localPosition.x - targetAxis) * axisDamping * GameplayInfo.realDeltaTime;
 		        screenAxis.localPosition = newPos;
 	        }	    
 
 	        else if (screenAxis.localPosition.x != targetAxis) {   
-	        		var newXpos = targetAxis;
 					Vector3 newPos = screenAxis.localPosition;
-					newPos.x = newXpos;
+					newPos.x = targetAxis;
 			        screenAxis.localPosition = newPos;			        
 			        scrollMovement = 0;			        
 	        }	        	        	        
@@ -290,25 +285,22 @@ public class TutorialScreens : MonoBehaviour {
 		//DRAG
         else {   
     		// While dragging the axis follows the finger, scaled by scrollScale.
-    		var xPos = screenAxis.localPosition.x + scrollMovement*scrollScale;
 			Vector3 newPos = screenAxis.localPosition;
-			newPos.x = xPos;
+			newPos.x = screenAxis.localPosition.x + scrollMovement*scrollScale;
 	        screenAxis.localPosition = newPos;	
 	        
             // Drag is clamped to 6 units past the first page and 6 units past the last,
             // -13*(totalPages-1)-6.
             if (screenAxis.localPosition.x > 6) {    
-            	var newXpos = 6;
 				Vector3 toCenter = screenAxis.localPosition;
-				toCenter.x = newXpos;
+				toCenter.x = 6;
                 screenAxis.localPosition = toCenter;     
 		        scrollMovement = 0;                    
             }
             
             else if (screenAxis.localPosition.x < -13*(totalPages-1)-6) {  
-            	var newXpos = -13*(totalPages-1)-6;
 				Vector3 toCenter = screenAxis.localPosition;
-				toCenter.x = newXpos;
+				toCenter.x = -13*(totalPages-1)-6;
                 screenAxis.localPosition = toCenter;       
 		        scrollMovement = 0;                  
             }	
