@@ -14,9 +14,9 @@ public class GameInfoSpawner : MonoBehaviour
     {
         // Creates the shared GameInfo object only when a scene does not already have one, so there
         // is never a duplicate.
-        if ((UnityEngine.Object)GameObject.Find("GameInfo") == null) {
-            Transform spawnedEffect = (Transform)UnityEngine.Object.Instantiate(gameInfoPrefab, this.transform.position, this.transform.rotation);
-            spawnedEffect.name = "GameInfo";
+        if (GameObject.Find("GameInfo") == null) {
+            Transform gameInfo = (Transform)UnityEngine.Object.Instantiate(gameInfoPrefab, this.transform.position, this.transform.rotation);
+            gameInfo.name = "GameInfo";
         }
 
         // The spawner always removes itself after this check.

@@ -469,7 +469,7 @@ public class GameplayInfo : MonoBehaviour {
 		}
 		print("saveGameCenter: ");
 		int[] prefInfo =  null;
-		float sendScoreKg = 0;
+		float sendScore = 0;
 		float sendAchievement = 0;
 		
 		scoreWrapper.clearData();
@@ -531,149 +531,149 @@ public class GameplayInfo : MonoBehaviour {
 
 		float minigames = totalMinigames;
 		totalMinigames = (totalMinigames > 6 ? 6 : totalMinigames);		
-		sendAchievement = ((float)totalMinigames / (float)6) * 100;
+		sendAchievement = (totalMinigames / 6f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_6Levels);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_6Levels, GetGameName()));
 		
 		totalMinigames = (minigames > 12 ? 12 : minigames);
-		sendAchievement = ((float)totalMinigames / (float)12) * 100;
+		sendAchievement = (totalMinigames / 12f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_12Levels);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_12Levels, GetGameName()));
 		
 		totalMinigames = (minigames > 24 ? 24 : minigames);		
-		sendAchievement = ((float)totalMinigames / (float)24) * 100;
+		sendAchievement = (totalMinigames / 24f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_24Levels);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_24Levels, GetGameName()));
 		
 		totalMinigames = (minigames > 48 ? 48 : minigames);		
-		sendAchievement = ((float)totalMinigames / (float)48) * 100;
+		sendAchievement = (totalMinigames / 48f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_48Levels);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_48Levels, GetGameName()));
 
 		float trophies = totalTrophies;
 		totalTrophies = (totalTrophies > 6 ? 6 : totalTrophies);		
-		sendAchievement = ((float)totalTrophies / (float)6) * 100;
+		sendAchievement = (totalTrophies / 6f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_6Trophies);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_6Trophies, GetGameName()));
 		
 		totalTrophies = (trophies > 12 ? 12 : trophies);
-		sendAchievement = ((float)totalTrophies / (float)12) * 100;
+		sendAchievement = (totalTrophies / 12f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_12Trophies);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_12Trophies, GetGameName()));
 		
 		totalTrophies = (trophies > 24 ? 24 : trophies);		
-		sendAchievement = ((float)totalTrophies / (float)24) * 100;
+		sendAchievement = (totalTrophies / 24f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_24Trophies);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_24Trophies, GetGameName()));
 		
 		totalTrophies = (trophies > 48 ? 48 : trophies);		
-		sendAchievement = ((float)totalTrophies / (float)48) * 100;
+		sendAchievement = (totalTrophies / 48f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_48Trophies);		
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_48Trophies, GetGameName()));
 
 		float stars = totalStars;		
 		totalStars = (totalStars > 30 ? 30 : totalStars);		
-		sendAchievement = ((float)totalStars / (float)30) * 100;		
+		sendAchievement = (totalStars / 30f) * 100;		
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_30Stars);		
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_30Stars, GetGameName()));
 		
 		totalStars = (stars > 60 ? 60 : stars);		
-		sendAchievement = ((float)totalStars / (float)60) * 100;
+		sendAchievement = (totalStars / 60f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_60Stars);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_60Stars, GetGameName()));
 		
 		totalStars = (stars > 120 ? 120 : stars);		
-		sendAchievement = ((float)totalStars / (float)120) * 100;
+		sendAchievement = (totalStars / 120f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_120Stars);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_120Stars, GetGameName()));
 		
 		totalStars = (stars > 240 ? 240 : stars);		
-		sendAchievement = ((float)totalStars / (float)240) * 100;
+		sendAchievement = (totalStars / 240f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_240Stars);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_240Stars, GetGameName()));
 		
 		float score = sendTotalScore;
 		
-		sendScoreKg = (sendTotalScore > 1000000 ? 1000000 : sendTotalScore);		
-		sendAchievement = ((float)sendScoreKg / (float)1000000) * 100;
+		sendScore = (sendTotalScore > 1000000 ? 1000000 : sendTotalScore);		
+		sendAchievement = (sendScore / 1000000f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_Score1MPoints);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_Score1MPoints, GetGameName()));
 		
-		sendScoreKg = (score > 2000000 ? 2000000 : score);		
-		sendAchievement = ((float)sendScoreKg / (float)2000000) * 100;
+		sendScore = (score > 2000000 ? 2000000 : score);		
+		sendAchievement = (sendScore / 2000000f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_Score2MPoints);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_Score2MPoints, GetGameName()));
 		
-		sendScoreKg = (score > 4000000 ? 4000000 : score);		
-		sendAchievement = ((float)sendScoreKg / (float)4000000) * 100;
+		sendScore = (score > 4000000 ? 4000000 : score);		
+		sendAchievement = (sendScore / 4000000f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_Score4MPoints);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_Score4MPoints, GetGameName()));
 		
-		sendScoreKg = (score > 6000000 ? 6000000 : score);		
-		sendAchievement = ((float)sendScoreKg / (float)6000000) * 100;
+		sendScore = (score > 6000000 ? 6000000 : score);		
+		sendAchievement = (sendScore / 6000000f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_Score6MPoints);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_Score6MPoints, GetGameName()));
 		
-		sendScoreKg = (score > 8000000 ? 8000000 : score);		
-		sendAchievement = ((float)sendScoreKg / (float)8000000) * 100;
+		sendScore = (score > 8000000 ? 8000000 : score);		
+		sendAchievement = (sendScore / 8000000f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_Score8MPoints);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_Score8MPoints, GetGameName()));
 		
-		sendScoreKg = (score > 10000000 ? 10000000 : score);		
-		sendAchievement = ((float)sendScoreKg / (float)10000000) * 100;
+		sendScore = (score > 10000000 ? 10000000 : score);		
+		sendAchievement = (sendScore / 10000000f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_Score10MPoints);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_Score10MPoints, GetGameName()));
 		
-		sendScoreKg = (score > 12000000 ? 12000000 : score);		
-		sendAchievement = ((float)sendScoreKg / (float)12000000) * 100;
+		sendScore = (score > 12000000 ? 12000000 : score);		
+		sendAchievement = (sendScore / 12000000f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_Score12MPoints);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_Score12MPoints, GetGameName()));
 
 		score = PlayerPrefs.GetInt("PetItOut.totalDeaths", 0);
-		sendScoreKg = (score > 20 ? 20 : score);		
-		sendAchievement = ((float)sendScoreKg / (float)20) * 100;
+		sendScore = (score > 20 ? 20 : score);		
+		sendAchievement = (sendScore / 20f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_20Deaths);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_20Deaths, GetGameName()));
 		
 		score = PlayerPrefs.GetInt("PetItOut.totalDeaths", 0);
-		sendScoreKg = (score > 40 ? 40 : score);		
-		sendAchievement = ((float)sendScoreKg / (float)40) * 100;
+		sendScore = (score > 40 ? 40 : score);		
+		sendAchievement = (sendScore / 40f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_40Deaths);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_40Deaths, GetGameName()));
 		
 		score = PlayerPrefs.GetInt("PetItOut.totalDeaths", 0);
-		sendScoreKg = (score > 80 ? 80 : score);		
-		sendAchievement = ((float)sendScoreKg / (float)80) * 100;
+		sendScore = (score > 80 ? 80 : score);		
+		sendAchievement = (sendScore / 80f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_80Deaths);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_80Deaths, GetGameName()));
 		
 		score = PlayerPrefs.GetInt("PetItOut.totalDeaths", 0);
-		sendScoreKg = (score > 160 ? 160 : score);		
-		sendAchievement = ((float)sendScoreKg / (float)160) * 100;
+		sendScore = (score > 160 ? 160 : score);		
+		sendAchievement = (sendScore / 160f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_160Deaths);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_160Deaths, GetGameName()));
 		
 		score = PlayerPrefs.GetInt("PetItOut.eletricDeaths", 0);
-		sendScoreKg = (score > 100 ? 100 : score);		
-		sendAchievement = ((float)sendScoreKg / (float)100) * 100;
+		sendScore = (score > 100 ? 100 : score);		
+		sendAchievement = (sendScore / 100f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_100ElectricDeaths);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_100ElectricDeaths, GetGameName()));
 		
 		score = PlayerPrefs.GetInt("PetItOut.thornDeath", 0);
-		sendScoreKg = (score > 100 ? 100 : score);		
-		sendAchievement = ((float)sendScoreKg / (float)100) * 100;
+		sendScore = (score > 100 ? 100 : score);		
+		sendAchievement = (sendScore / 100f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_100ThornDeaths);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_100ThornDeaths, GetGameName()));
 		
 		score = PlayerPrefs.GetInt("PetItOut.mimicDeath", 0);
-		sendScoreKg = (score > 100 ? 100 : score);		
-		sendAchievement = ((float)sendScoreKg / (float)100) * 100;
+		sendScore = (score > 100 ? 100 : score);		
+		sendAchievement = (sendScore / 100f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_100MimicDeaths);		
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_100MimicDeaths, GetGameName()));
 		
 		score = PlayerPrefs.GetInt("PetItOut.sawDeath", 0);
-		sendScoreKg = (score > 100 ? 100 : score);		
-		sendAchievement = ((float)sendScoreKg / (float)100) * 100;
+		sendScore = (score > 100 ? 100 : score);		
+		sendAchievement = (sendScore / 100f) * 100;
 		gameCenterWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_100SawDeaths);
 		scoreWrapper.StartCoroutine(scoreWrapper.postAchievement(sendAchievement, GameCenterWrapper.achvmnt_100SawDeaths, GetGameName()));
 

@@ -43,10 +43,10 @@ public class GravityField:MonoBehaviour {
 		this.isTouching = false;
 		// Scales the configured force by the real step length. With a 0.02 s step the divisor is
 		// 0.02 * (100 + 6) = 2.12, so an addGravityForce.y of 212 gives 100.
-		float forceMultiply = this.myFixedTime * (100+(this.myFixedTime * 300));
-		this.finalGravityForce.x = this.addGravityForce.x / forceMultiply;
-		this.finalGravityForce.y = this.addGravityForce.y / forceMultiply;
-		this.finalGravityForce.z = this.addGravityForce.z / forceMultiply;
+		float forceDivisor = this.myFixedTime * (100+(this.myFixedTime * 300));
+		this.finalGravityForce.x = this.addGravityForce.x / forceDivisor;
+		this.finalGravityForce.y = this.addGravityForce.y / forceDivisor;
+		this.finalGravityForce.z = this.addGravityForce.z / forceDivisor;
 		if (!this.impulse) {
 			// With the default effect of -1 this pushes against Physics.gravity, and the scaled
 			// extra force is added on top.

@@ -59,69 +59,69 @@ public class NextLevelButtonInGame : MonoBehaviour
                 // was.
                 if (GameplayInfo.GetInstance().targetLevelToLoad != "BubbleOpenning")
                 {
-                    int num = global::UnityScript.Lang.UnityBuiltins.parseInt(Application.loadedLevelName);
-                    string text = string.Empty;
+                    int levelNumber = global::UnityScript.Lang.UnityBuiltins.parseInt(Application.loadedLevelName);
+                    string nextLevel = string.Empty;
                     // Level names are numbers in blocks of 1000 per tier. For 1007: i is 1, giving
                     // "10" then "0" since 7 < 9, then 8, so "1008". Exact multiples of 1000 match
-                    // no block and leave text empty.
+                    // no block and leave nextLevel empty.
                     for (int i = 0; i <= 11; i++)
                     {
-                        if (!(num > i * 1000) || !(num < (i + 1) * 1000))
+                        if (!(levelNumber > i * 1000) || !(levelNumber < (i + 1) * 1000))
                         {
                             continue;
                         }
-                        text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, i), "0");
-                        if (num - i * 1000 < 9)
+                        nextLevel = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, i), "0");
+                        if (levelNumber - i * 1000 < 9)
                         {
-                            text = RuntimeServices.op_Addition(text, "0");
+                            nextLevel = RuntimeServices.op_Addition(nextLevel, "0");
                         }
-                        text = RuntimeServices.op_Addition(text, num - i * 1000 + 1);
+                        nextLevel = RuntimeServices.op_Addition(nextLevel, levelNumber - i * 1000 + 1);
                         // These level numbers end a tier, so the result goes to the main menu
                         // instead.
-                        if (num == 12 || num == 1018 || num == 2018 || num == 3018 || num == 4006 || num == 5000)
+                        if (levelNumber == 12 || levelNumber == 1018 || levelNumber == 2018 || levelNumber == 3018 || levelNumber == 4006 || levelNumber == 5000)
                         {
-                            text = "MainMenu";
+                            nextLevel = "MainMenu";
                         }
                     }
                 
                     GameObject.Find("GameInfo").GetComponent<GameplayInfo>().modeReplay = false;
-                    GameObject.Find("GameInfo").GetComponent<GameplayInfo>().targetLevelToLoad = text;
+                    GameObject.Find("GameInfo").GetComponent<GameplayInfo>().targetLevelToLoad = nextLevel;
                 }
                 levelCompletion.showOptionsScreen = false;
-                int num2 = global::UnityScript.Lang.UnityBuiltins.parseInt(Application.loadedLevelName);
-                int num3;
+                int loadedLevelNumber = global::UnityScript.Lang.UnityBuiltins.parseInt(Application.loadedLevelName);
+                int levelInTier;
                 // Strips whole thousands, e.g. 2015 becomes 15, giving the level number within its
                 // tier.
-                for (num3 = num2; num3 > 999; num3 -= 1000)
+                for (levelInTier = loadedLevelNumber; levelInTier > 999; levelInTier -= 1000)
                 {
                 }
                 // Exact multiples of 1000 above 0 match no branch, leaving the difficulty
                 // unchanged.
-                if (num2 < 1000)
+                if (loadedLevelNumber < 1000)
                 {
                     gameplayInfo.mainMenuInfo.difficultyChoice = DifficultyChoice.KIDS;
                 }
-                else if (num2 > 1000 && num2 < 2000)
+                else if (loadedLevelNumber > 1000 && loadedLevelNumber < 2000)
                 {
                     gameplayInfo.mainMenuInfo.difficultyChoice = DifficultyChoice.EASY;
                 }
-                else if (num2 > 2000 && num2 < 3000)
+                else if (loadedLevelNumber > 2000 && loadedLevelNumber < 3000)
                 {
                     gameplayInfo.mainMenuInfo.difficultyChoice = DifficultyChoice.NORMAL;
                 }
-                else if (num2 > 3000 && num2 < 4000)
+                else if (loadedLevelNumber > 3000 && loadedLevelNumber < 4000)
                 {
                     gameplayInfo.mainMenuInfo.difficultyChoice = DifficultyChoice.HARD;
                 }
-                else if (num2 > 4000 && num2 < 5000)
+                else if (loadedLevelNumber > 4000 && loadedLevelNumber < 5000)
                 {
                     gameplayInfo.mainMenuInfo.difficultyChoice = DifficultyChoice.VERYHARD;
                 }
-                else if (num2 > 5000 && num2 < 6000)
+                else if (loadedLevelNumber > 5000 && loadedLevelNumber < 6000)
                 {
                     gameplayInfo.mainMenuInfo.difficultyChoice = DifficultyChoice.INSANE;
                 }
-                gameplayInfo.lastPlayedLevelNumber = num3;
+                gameplayInfo.lastPlayedLevelNumber = levelInTier;
                 // Always goes through the Loading scene, which reads targetLevelToLoad.
                 Application.LoadLevel("Loading");
             }

@@ -146,7 +146,7 @@ public class PetAnimation : MonoBehaviour {
 			// based on the current action.
 			int displayingFrame = 0;
 			// Sprite frames per row: the column count, 1/xTiling.
-			int lowestFrameValue = (int)(1/animationInfo[boxIndex].xTiling); // 5
+			int framesPerRow = (int)(1/animationInfo[boxIndex].xTiling); // 5
 			// Offset:
 			float x = 0;
 			float y = 0;
@@ -178,7 +178,7 @@ public class PetAnimation : MonoBehaviour {
 				// Turns a 1-based frame number into row and column by subtracting whole rows; e.g.
 				// frame 7 with 5 per row gives row 2, column 2. Frame 0 or below is never reduced
 				// and yields column 0.
-				for ( ; displayingFrame > lowestFrameValue ; displayingFrame -= lowestFrameValue ) { //lowest frame value should be 5
+				for ( ; displayingFrame > framesPerRow ; displayingFrame -= framesPerRow ) { //frames per row should be 5
 					// Next Row...
 					row++;
 				}
@@ -204,7 +204,7 @@ public class PetAnimation : MonoBehaviour {
 				row = 1;
 				column = 1;
 
-				for ( ; displayingFrame > lowestFrameValue; displayingFrame -= lowestFrameValue) {
+				for ( ; displayingFrame > framesPerRow; displayingFrame -= framesPerRow) {
 					// Next Row...
 					row++;
 				}
@@ -226,7 +226,7 @@ public class PetAnimation : MonoBehaviour {
 
 				row = 1;
 				column = 1;
-				for ( ; displayingFrame > lowestFrameValue; displayingFrame -= lowestFrameValue) {
+				for ( ; displayingFrame > framesPerRow; displayingFrame -= framesPerRow) {
 					// Next Row...
 					row++;
 				}
@@ -247,7 +247,7 @@ public class PetAnimation : MonoBehaviour {
 
 				row = 1;
 				column = 1;
-				for ( ; displayingFrame > lowestFrameValue; displayingFrame -= lowestFrameValue) {
+				for ( ; displayingFrame > framesPerRow; displayingFrame -= framesPerRow) {
 					// Next Row...
 					row++;					
 				}
@@ -268,7 +268,7 @@ public class PetAnimation : MonoBehaviour {
 
 				row = 1;
 				column = 1;
-				for ( ; displayingFrame > lowestFrameValue; displayingFrame -= lowestFrameValue) {
+				for ( ; displayingFrame > framesPerRow; displayingFrame -= framesPerRow) {
 					// Next Row...
 					row++;					
 				}
@@ -317,7 +317,7 @@ public class PetAnimation : MonoBehaviour {
 				
 				row = 1;
 				column = 1;
-				for ( ; displayingFrame > lowestFrameValue; displayingFrame -= lowestFrameValue) {
+				for ( ; displayingFrame > framesPerRow; displayingFrame -= framesPerRow) {
 					// Next Row...
 					row++;
 				}
@@ -403,13 +403,13 @@ public class PetAnimation : MonoBehaviour {
 	public virtual void  UpdateEulerAngles ()
 	{
 		// Generate new EulerAngle euch time.
-		int valY = (int)(velocity.x*10);
+		int offsetX = (int)(velocity.x*10);
 		// Velocity is scaled by 10 and truncated, so speeds under 0.1 collapse to 0; the 0.001
 		// offset below keeps the look target from equalling the position.
-		int valZ = (int)(velocity.y*10);
+		int offsetY = (int)(velocity.y*10);
 		
 		// Same thing, but for parents (whole Pet's Animation)!
-		transform.parent.LookAt(new Vector3((transform.parent.position.x + valY), transform.parent.position.y + valZ + 0.001f, transform.parent.position.z), Vector3.forward);
+		transform.parent.LookAt(new Vector3((transform.parent.position.x + offsetX), transform.parent.position.y + offsetY + 0.001f, transform.parent.position.z), Vector3.forward);
 		
 	}
 	
@@ -420,10 +420,10 @@ public class PetAnimation : MonoBehaviour {
 		pointingToAttach = true;
 		collisionPoint = playerInfo.collisionPoint;
 		// Generate new EulerAngle euch time.
-		int valY = (int)((collisionPoint.x - transform.parent.position.x) * 1000);
-		int valZ = (int)((collisionPoint.y - transform.parent.position.y) * 1000);
+		int offsetX = (int)((collisionPoint.x - transform.parent.position.x) * 1000);
+		int offsetY = (int)((collisionPoint.y - transform.parent.position.y) * 1000);
 		
-		transform.parent.LookAt(new Vector3((transform.parent.position.x + valY), transform.parent.position.y + valZ, transform.parent.position.z), Vector3.forward); 
+		transform.parent.LookAt(new Vector3((transform.parent.position.x + offsetX), transform.parent.position.y + offsetY, transform.parent.position.z), Vector3.forward); 
 		
 	}
 	
@@ -434,10 +434,10 @@ public class PetAnimation : MonoBehaviour {
 		
 		Vector3 webPos = playerInfo.webPosition;
 		// Generate new EulerAngle euch time.
-		int valY = (int)((webPos.x - transform.parent.position.x) * 1000);
-		int valZ = (int)((webPos.y - transform.parent.position.y) * 1000);
+		int offsetX = (int)((webPos.x - transform.parent.position.x) * 1000);
+		int offsetY = (int)((webPos.y - transform.parent.position.y) * 1000);
 		
-		transform.parent.LookAt(new Vector3((transform.parent.position.x + valY), transform.parent.position.y + valZ, transform.parent.position.z), Vector3.forward); 
+		transform.parent.LookAt(new Vector3((transform.parent.position.x + offsetX), transform.parent.position.y + offsetY, transform.parent.position.z), Vector3.forward); 
 	}
 	
 	/// <summary>

@@ -12,17 +12,17 @@ public class PetSwitchField : MonoBehaviour
     {
         // Entry applies this field's mode and exit restores defaultBoxType, not the mode the
         // object had before it entered.
-        UpdateCraze(other, boxType);
+        UpdateBoxType(other, boxType);
     }
     public virtual void OnTriggerExit(Collider other)
     {
-        UpdateCraze(other, defaultBoxType);
+        UpdateBoxType(other, defaultBoxType);
     }
     /// <summary>
     /// Only solid colliders count. Player info takes precedence over mimic info, and the parameter
     /// shadows the boxType field.
     /// </summary>
-    public virtual void UpdateCraze(Collider other, BoxType boxType)
+    public virtual void UpdateBoxType(Collider other, BoxType boxType)
     {
         if (!other.collider.isTrigger) if ((other.gameObject.GetComponent(typeof(PlayerInfo)) as PlayerInfo) != null)
             {

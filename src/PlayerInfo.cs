@@ -296,9 +296,9 @@ public class PlayerInfo : MonoBehaviour{
 		// 0.02*(100+6) = 2.12, times 760 = 1611; a 0.05 s step gives 0.05*(100+15) = 5.75, times
 		// 760 = 4370. On the first step myLastFixedTime is still 0, so the whole elapsed fixed
 		// time is used.
-		float myMultiplierForMe = myFixedTime * (100+(myFixedTime*300) );
+		float forceScale = myFixedTime * (100+(myFixedTime*300) );
 
-		forceMultiplier = baseMultiplier*myMultiplierForMe;
+		forceMultiplier = baseMultiplier*forceScale;
 		
 
 		// WebCut runs before lastBoxType is updated, so DeleteWeb's guard still sees SPIDER as the
@@ -575,12 +575,12 @@ public class PlayerInfo : MonoBehaviour{
 			
 			
 			//Rubber pet standing by is safe from non-fly deaths
-			bool phantomSafe = false;
+			bool rubberStandBySafe = false;
 			// A RUBBER pet in STAND_BY survives every death except a fly death.
 			if(!flyDeath && boxType == BoxType.RUBBER && petGraphics.petAction == PetAction.STAND_BY)
-				phantomSafe = true;
+				rubberStandBySafe = true;
 
-			if(!phantomSafe){
+			if(!rubberStandBySafe){
 				// isDead is set before the wait below, so repeated kills during the death
 				// animation are ignored and each death is counted once.
 				if(!isDead){
@@ -939,11 +939,11 @@ public class PlayerInfo : MonoBehaviour{
 					return;
 			
 				//Disable collider
-				(webInfo.collider).gameObject.layer = 2;
+				webInfo.collider.gameObject.layer = 2;
 				
 				//Fire Raycast Again
-				int greenLayerId = 4;
-				if(Physics.Raycast(webInfo.point, new Vector3(screenForceX, screenForceY, 0), out webInfo, (webRange-Vector3.Distance(transform.position,  webInfo.point)), ~greenLayerId))
+				int ignoreRaycastMask = 4;
+				if(Physics.Raycast(webInfo.point, new Vector3(screenForceX, screenForceY, 0), out webInfo, (webRange-Vector3.Distance(transform.position,  webInfo.point)), ~ignoreRaycastMask))
 					Debug.Log("Retrying Web Throw");
 				else
 					return;
@@ -985,16 +985,14 @@ public class PlayerInfo : MonoBehaviour{
 			}
 			
 			if(i>0){
-				HingeJoint hJoint = null;
-				hJoint = curJoints[i].gameObject.AddComponent< HingeJoint >();
+				HingeJoint hJoint = curJoints[i].gameObject.AddComponent< HingeJoint >();
 				hJoint.connectedBody = curJoints[i-1];
 				hJoint.axis = Vector3.forward;
 			}
 
 			//Connect the end of the thread to the player
 			if(i == curJoints.Length-1){
-				HingeJoint pJoint = null;
-				pJoint = gameObject.AddComponent< HingeJoint >();
+				HingeJoint pJoint = gameObject.AddComponent< HingeJoint >();
 				pJoint.connectedBody = curJoints[i];
 				pJoint.axis = Vector3.forward;
 				pJoint.anchor = transform.InverseTransformPoint(curJoints[i].transform.position);
@@ -1117,15 +1115,12 @@ public class PlayerInfo : MonoBehaviour{
 			
 			// The force points from the mouse toward the screen centre, so dragging left launches
 			// right. Its size grows with the distance and with the box's jumpForce.
-			forceX = (Screen.width/2-Input.mousePosition.x)*(jumpForce);
-			forceY = (Screen.height/2-Input.mousePosition.y)*(jumpForce);
+			forceX = (Screen.width/2-Input.mousePosition.x)*jumpForce;
+			forceY = (Screen.height/2-Input.mousePosition.y)*jumpForce;
 			
 			//Screen Force is calculated pixel per 
-			float caX = forceX/Screen.width;
-			float caY = forceY/Screen.height;
-			
-			screenForceX = caX;
-			screenForceY = caY;
+			screenForceX = forceX/Screen.width;
+			screenForceY = forceY/Screen.height;
 			
 			// Only the positive side is capped at 1 before scaling. The final clamp to
 			// ±forceMultiplier below bounds both sides.
@@ -1196,8 +1191,7 @@ public class PlayerInfo : MonoBehaviour{
 				while (showAnimationsKillerCounter > 0){
 					showAnimationsKillerCounter -= 1;
 					
-					GameObject arrowStep = null;
-					arrowStep = GameObject.FindWithTag("ShowJump");
+					GameObject arrowStep = GameObject.FindWithTag("ShowJump");
 					
 					if(arrowStep){
 						// Untagged at once, as Destroy only takes effect at the end of the frame.
@@ -1394,7 +1388,7 @@ public class PlayerInfo : MonoBehaviour{
 		
 		//Sends jumpinfo to all mimics if have any
 		for(var i=0; i < todosMimicos.Length ; i++){
-			(todosMimicos[i]).SendMessage("MimicJump", new Vector2(screenForceX,screenForceY), SendMessageOptions.DontRequireReceiver);
+			todosMimicos[i].SendMessage("MimicJump", new Vector2(screenForceX,screenForceY), SendMessageOptions.DontRequireReceiver);
 		}
 	}
 

@@ -181,18 +181,18 @@ public class TouchSwitch:MonoBehaviour
 						SetSprite(posOff);
 					}
 				}
-				AudioClip volume = null;
+				AudioClip switchSound = null;
 				if(stateOn)
 				{
-					volume = switchOnSound;
+					switchSound = switchOnSound;
 				}
 				else
 				{
-					volume = switchOffSound;
+					switchSound = switchOffSound;
 				}
 				// Needs an AudioSource on the switch; volume is 1.5 times the effects volume.
 				gameObject.audio.volume = GameplayInfo.effectsVolume * 1.5f;
-				gameObject.audio.PlayOneShot(volume);
+				gameObject.audio.PlayOneShot(switchSound);
 				for(var i = 0; i < switchLinks.Length; i++)
 				{
 					// Links with no target are skipped; a target lacking the named component

@@ -83,12 +83,12 @@ public class WChallenge : UnityEngine.MonoBehaviour {
 		// "10" plus level "05" gives "1005".
 		msg = msg.Replace ("level=", "").Replace ("world=", "");
 		UnityEngine.Debug.Log ("msg: "+msg);
-		int laddd = int.Parse(msg.Split (","[0])[0]);
-		int ladd2 = int.Parse(msg.Split (","[0])[1]);
-		UnityEngine.Debug.Log ("GoToChallenge: "+ladd2+"/"+laddd);
-		string wname = ""+(ladd2-1)+"0";
-		string lname = ""+laddd;
-		if(laddd<=9) lname="0"+lname;
+		int levelNumber = int.Parse(msg.Split (","[0])[0]);
+		int worldNumber = int.Parse(msg.Split (","[0])[1]);
+		UnityEngine.Debug.Log ("GoToChallenge: "+worldNumber+"/"+levelNumber);
+		string wname = ""+(worldNumber-1)+"0";
+		string lname = ""+levelNumber;
+		if(levelNumber<=9) lname="0"+lname;
 		wname+=lname;
 		UnityEngine.Debug.Log ("GoToChallenge! / wname:"+wname+" / lname:"+lname);
 		GameplayInfo.GetInstance().targetLevelToLoad = wname;

@@ -95,7 +95,7 @@ namespace BubbleFly
         /// and starts the staggered result animations. It flags an improved result when the score
         /// beats a saved one.
         /// </summary>
-        public virtual void UpdateResults(DifficultyChoice pname, int levelNum)
+        public virtual void UpdateResults(DifficultyChoice difficulty, int levelNum)
         {
             // Each counter is capped at 999999 before display, so no value ever needs a seventh
             // digit.
@@ -138,23 +138,23 @@ namespace BubbleFly
             this.resScore.SetValueScroll((float) this.scoreInfo.finalScore, delay + 2f);
             // Any difficulty that is not matched below keeps the "Kids" key.
             string str = "Kids";
-            if (pname == DifficultyChoice.EASY)
+            if (difficulty == DifficultyChoice.EASY)
             {
                 str = "Easy";
             }
-            else if (pname == DifficultyChoice.NORMAL)
+            else if (difficulty == DifficultyChoice.NORMAL)
             {
                 str = "Normal";
             }
-            else if (pname == DifficultyChoice.HARD)
+            else if (difficulty == DifficultyChoice.HARD)
             {
                 str = "Hard";
             }
-            else if (pname == DifficultyChoice.VERYHARD)
+            else if (difficulty == DifficultyChoice.VERYHARD)
             {
                 str = "VeryHard";
             }
-            else if (pname == DifficultyChoice.INSANE)
+            else if (difficulty == DifficultyChoice.INSANE)
             {
                 str = "Insane";
             }
