@@ -26,7 +26,7 @@ public class BackToMenuInGame : MonoBehaviour {
 		{
 			if (levelCompletion.showResultsScreen || levelCompletion.showOptionsScreen)
 			{
-			    ((GameObject)gameObject.transform.parent.parent.parent.gameObject).BroadcastMessage("OnClickButtonNext");
+			    gameObject.transform.parent.parent.parent.gameObject.BroadcastMessage("OnClickButtonNext");
 				
 				ButtonFeedback feedback = gameObject.AddComponent<ButtonFeedback>();
 			    feedback.SetLatentAction();
@@ -74,8 +74,7 @@ public class BackToMenuInGame : MonoBehaviour {
 		GameplayInfo gameplayInfo = GameplayInfo.GetInstance();
 		
 		
-	   	int lastPlayedToShow = int.Parse(Application.loadedLevelName);
-	   	int lastPlayed = lastPlayedToShow;
+	   	int lastPlayed = int.Parse(Application.loadedLevelName);
 	    	
 	   	while (lastPlayed > 999)
 	   	{

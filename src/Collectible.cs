@@ -178,7 +178,7 @@ public class Collectible : MonoBehaviour
             if (!(transform.position.y >= uiPos.position.y))
             {
                 transform.position = new Vector3(transform.position.x, -100, transform.position.z);
-                if ((bool)scorePop) Destroy(scorePop.gameObject);
+                if (scorePop) Destroy(scorePop.gameObject);
                 Destroy(gameObject);
             }
         }

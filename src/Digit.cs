@@ -31,7 +31,7 @@ public class Digit : MonoBehaviour
 
     public virtual void Start ()
     {
-        sprite = (Sprite)this.gameObject.GetComponent<Sprite>();
+        sprite = this.gameObject.GetComponent<Sprite>();
         startY = (int)sprite.lowerLeftPixel.y;
         startX = (int)sprite.lowerLeftPixel.x;
         verticalSize = (int)sprite.pixelDimensions.y;

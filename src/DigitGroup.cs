@@ -13,8 +13,8 @@ public class DigitGroup : MonoBehaviour
     {
         // Fills digits from the last (least significant) to the first; digits that do not fit are
         // dropped, so 1234 on three digits shows 234.
-        for (int i = Extensions.get_length(digits) - 1; i >= 0; i--) {
-            Digit digit = (Digit)digits[i].GetComponent<Digit>();
+        for (int i = digits.Length - 1; i >= 0; i--) {
+            Digit digit = digits[i].GetComponent<Digit>();
             digit.SetValue(0);
             value = value / 10;
             int intPart = Mathf.FloorToInt(value);
@@ -29,9 +29,9 @@ public class DigitGroup : MonoBehaviour
 
     public virtual void SetValueScroll (float value, float scrollTime)
     {
-        UnityEngine.Debug.Log(("SPREAD SCROLL: Value = " + value)); //debug
-        for (int i = Extensions.get_length(digits) - 1; i >= 0; i--) {
-            Digit digit = (Digit)digits[i].GetComponent<Digit>();
+        UnityEngine.Debug.Log("SPREAD SCROLL: Value = " + value); //debug
+        for (int i = digits.Length - 1; i >= 0; i--) {
+            Digit digit = digits[i].GetComponent<Digit>();
             digit.SetValue(0);
             value = value / 10;
             int intPart = Mathf.FloorToInt(value);

@@ -16,7 +16,7 @@ public class Esteira:MonoBehaviour {
 		if (this.otherName == "PlayerBox") {
 			// Moves the body directly rather than through physics, by frictionPower units per
 			// second in world space, and only when the object is named exactly "PlayerBox".
-			other.gameObject.transform.Translate(((Vector3)(this .frictionPower *  Time.deltaTime)), Space.World);
+			other.gameObject.transform.Translate(this .frictionPower *  Time.deltaTime, Space.World);
 		}
 	}
 	

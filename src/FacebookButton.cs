@@ -18,12 +18,12 @@ public class FacebookButton : MonoBehaviour
             return;
         }
 
-        levelCompletion = (LevelCompletion)GameObject.Find("GameInfo").GetComponent<LevelCompletion>();
+        levelCompletion = GameObject.Find("GameInfo").GetComponent<LevelCompletion>();
         // Facebook is only offered on the main menu or on the results or options screen of a
         // gameplay level, and never while a popup is open.
         if (!levelCompletion.showPopupMessage) {
             if (Application.loadedLevelName == "MainMenu" || levelCompletion.isGameplayLevel && (levelCompletion.showResultsScreen || levelCompletion.showOptionsScreen)) {
-                ButtonFeedback feedback = (ButtonFeedback)this.gameObject.AddComponent<ButtonFeedback>();
+                ButtonFeedback feedback = this.gameObject.AddComponent<ButtonFeedback>();
                 feedback.SetLatentAction();
                 feedback.expandSizeX = 1.05f;
                 feedback.expandSizeY = 1.05f;

@@ -33,7 +33,7 @@ public class FinishTutorialButton:MonoBehaviour {
 		else {
 			GameplayInfo.gameTimeScale = 1.5F;
 		}
-		UnityEngine.Object.Destroy(((MonoBehaviour)this.tutorial).gameObject);
+		UnityEngine.Object.Destroy(this.tutorial.gameObject);
 	}
 	
 	public virtual void Main () {

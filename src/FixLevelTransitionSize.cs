@@ -8,7 +8,6 @@ public class FixLevelTransitionSize : UnityEngine.MonoBehaviour {
 	/// itself afterwards.
 	/// </summary>
 	public System.Collections.IEnumerator Start(){
-		bool b = true;
 		transform.localScale = new UnityEngine.Vector3(0.9f, 0.9f, 1);
 		transform.eulerAngles = new UnityEngine.Vector3(0, 0, 0);
 		if (this.gameObject.GetComponent<Movement>().stateOn==false){
@@ -16,7 +15,7 @@ public class FixLevelTransitionSize : UnityEngine.MonoBehaviour {
 			foreach (Movement mov in chMoves) mov.stateOn=false;
 			while(true){
 				yield return new UnityEngine.WaitForSeconds (2);
-				if(this.gameObject.GetComponent<Movement>().stateOn==b){
+				if(this.gameObject.GetComponent<Movement>().stateOn==true){
 					foreach (Movement mov in chMoves) mov.stateOn=true;
 					break;
 				}

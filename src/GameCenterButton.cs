@@ -21,10 +21,10 @@ public class GameCenterButton : MonoBehaviour
             return;
         }
 
-        levelCompletion = (LevelCompletion)GameObject.Find("GameInfo").GetComponent<LevelCompletion>();
+        levelCompletion = GameObject.Find("GameInfo").GetComponent<LevelCompletion>();
         // Ignores presses within one second of the last accepted one.
         if (!levelCompletion.showPopupMessage && !(Time.realtimeSinceStartup <= lastTouch + 1f)) {
-            ButtonFeedback feedback = (ButtonFeedback)this.gameObject.AddComponent<ButtonFeedback>();
+            ButtonFeedback feedback = this.gameObject.AddComponent<ButtonFeedback>();
             feedback.SetLatentAction();
             feedback.expandSizeX = 1.05f;
             feedback.expandSizeY = 1.05f;
@@ -42,11 +42,10 @@ public class GameCenterButton : MonoBehaviour
             actionTime = 0f;
             // The action runs after the feedback delay and saves Game Center data before opening
             // any board.
-            GameplayInfo gi = (GameplayInfo)GameObject.Find("GameInfo").GetComponent<GameplayInfo>();
-            Sprite sprite = (Sprite)this.gameObject.GetComponent<Sprite>();
+            GameplayInfo gi = GameObject.Find("GameInfo").GetComponent<GameplayInfo>();
             if (target == GameCenterTarget.RANKING) {
                 if (Application.loadedLevelName == "MainMenu") {
-                    allMenus = (AllMenus)GameObject.Find("AllMenus").GetComponent<AllMenus>();
+                    allMenus = GameObject.Find("AllMenus").GetComponent<AllMenus>();
                     // On the main menu the general board opens from the main or modes screen, and
                     // the high-score board from the level list.
                     if (allMenus.state == MenuState.MAIN || allMenus.state == MenuState.MODES) {

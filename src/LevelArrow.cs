@@ -23,7 +23,7 @@ public class LevelArrow : MonoBehaviour
         // isActive starts true and nothing here clears it, so every press that passes the latent
         // check is accepted.
         if (isActive) {
-            ButtonFeedback feedback = (ButtonFeedback)this.gameObject.AddComponent<ButtonFeedback>();
+            ButtonFeedback feedback = this.gameObject.AddComponent<ButtonFeedback>();
             feedback.SetLatentAction();
             feedback.expandSizeX = 1.05f;
             feedback.expandSizeY = 1.05f;
@@ -39,7 +39,7 @@ public class LevelArrow : MonoBehaviour
         if (waitForAction && !(Time.realtimeSinceStartup <= actionTime)) {
             waitForAction = false;
             actionTime = 0f;
-            allMenus = (AllMenus)GameObject.Find("AllMenus").GetComponent<AllMenus>();
+            allMenus = GameObject.Find("AllMenus").GetComponent<AllMenus>();
             if (allMenus.state == MenuState.LEVELS) {
                 if (arrowDirection == ArrowDirection.UP) {
                     allMenus.levelPage = allMenus.levelPage + 1;

@@ -20,10 +20,10 @@ public class LevelGotStars : MonoBehaviour
         for (int i = 0; i < totalValue; i++) {
             if (i > totalValue) return;
             if (i < value) {
-                ((Digit)((Component)stars[i]).GetComponent(typeof(Digit))).SetValue(1);
+                ((Digit)stars[i].GetComponent(typeof(Digit))).SetValue(1);
             }
             else {
-                ((Digit)((Component)stars[i]).GetComponent(typeof(Digit))).SetValue(0);
+                ((Digit)stars[i].GetComponent(typeof(Digit))).SetValue(0);
             }
 
         }

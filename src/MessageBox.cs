@@ -517,8 +517,7 @@ public class MessageBox : MonoBehaviour
             }
             if (nothingShown && levelCompletion.showTwitterConnecting)
             {
-                bool loggedIn = default(bool);
-                loggedIn = TwitterAndroid.isLoggedIn();
+                bool loggedIn = TwitterAndroid.isLoggedIn();
                 // The two-second timeout is checked before the login state. Once it has passed,
                 // the retry screen wins even if the login finished in the same frame.
                 if (Time.realtimeSinceStartup > twitterConnectingTime + 2f)

@@ -53,8 +53,6 @@ public class MimicInfo : MonoBehaviour {
 	    playerBox = GameObject.Find("PlayerBox");
 	    playerInfo = playerBox.GetComponent<PlayerInfo>();
 	    
-	    var gameInfo = GameObject.Find("GameInfo");
-	    
 		// Fixes the box at z -0.31 before its start position is stored.
 		var pos = transform.position;
 		pos.z = -0.31f;

@@ -295,11 +295,9 @@ public class PetKey : MonoBehaviour
 	{
 		Debug.Log("CheckForNewLevel: difficultyName = "+difficultyName);
 		
-		int cScore = 0;
-		
 		// A missing key reads as 0, so a level never played counts the same as one saved with
 		// score 0.
-		cScore =  PlayerPrefs.GetInt("levelsInformation."+difficultyName+"Score."+levelNum);
+		int cScore =  PlayerPrefs.GetInt("levelsInformation."+difficultyName+"Score."+levelNum);
 		if(cScore == 0) return true;
 		return false;
 	}	

@@ -1,4 +1,4 @@
-// Stand-in for the Boo/UnityScript runtime that converted UnityScript code calls (plain, not the real library): string joining, parseInt, length, the dynamic Array.
+// Stand-in for the Boo/UnityScript runtime that converted UnityScript code calls (plain, not the real library): string joining, parseInt, the dynamic Array.
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -14,11 +14,6 @@ namespace Boo.Lang.Runtime
 
 namespace UnityScript.Lang
 {
-	public static class Extensions
-	{
-		public static int get_length(System.Array a) => a.Length;
-	}
-
 	public static class UnityBuiltins
 	{
 		public static int parseInt(string value) => int.Parse(value, CultureInfo.InvariantCulture);
