@@ -341,8 +341,8 @@ public class AllMenus : MonoBehaviour
 	/// </summary>
 	public virtual void MovePieces()
 	{
-		var x = 0;
-		var y = 0;
+		var petTargetX = 0;
+		var levelTargetX = 0;
 		float tempX;
 		Vector3 tempPos;
 		float tempY;
@@ -607,29 +607,29 @@ public class AllMenus : MonoBehaviour
 		}
 		
 		// Target x for the pet page: page n sits at -13·n.
-		x = petPage * -13;
+		petTargetX = petPage * -13;
 		
 		if(!isTouching || state != MenuState.MODES) {
-			if (petAxis.localPosition.x > x + minPageAdjust) {
+			if (petAxis.localPosition.x > petTargetX + minPageAdjust) {
 				// Each frame the axis covers the fraction axisDamping·deltaTime of the remaining
 				// gap. For example, a 13-unit gap at 0.99 and 60 fps moves about 0.21 units. This
 				// gives an ease-out.
-				tempX = petAxis.localPosition.x - ((petAxis.localPosition.x -  x) * axisDamping * Time.deltaTime);
+				tempX = petAxis.localPosition.x - ((petAxis.localPosition.x -  petTargetX) * axisDamping * Time.deltaTime);
 				tempPos = petAxis.localPosition;
 				tempPos.x = tempX;
 				petAxis.localPosition = tempPos;
 			}
 			
-			else if (petAxis.localPosition.x < x - minPageAdjust){
-				tempX = petAxis.localPosition.x - ((petAxis.localPosition.x - x) * axisDamping * Time.deltaTime);
+			else if (petAxis.localPosition.x < petTargetX - minPageAdjust){
+				tempX = petAxis.localPosition.x - ((petAxis.localPosition.x - petTargetX) * axisDamping * Time.deltaTime);
 				tempPos = petAxis.localPosition;
 				tempPos.x = tempX;
 				
 				petAxis.localPosition = tempPos;
 			}
 			
-			else if (petAxis.localPosition.x !=  x) {
-				var endX = x;
+			else if (petAxis.localPosition.x !=  petTargetX) {
+				var endX = petTargetX;
 				tempPos = petAxis.localPosition;
 				tempPos.x = endX;
 				petAxis.localPosition = tempPos;
@@ -669,29 +669,29 @@ public class AllMenus : MonoBehaviour
 		}
 		
 		
-		y = levelPage * -13;
+		levelTargetX = levelPage * -13;
 		
 		if(!isTouching || state != MenuState.LEVELS) {
 			
 			// With animateTransitions off, the easing branches are skipped and the level axis
 			// jumps straight to its page.
-			if (animateTransitions && levelAxis.localPosition.x > y + minPageAdjust) {
-				tempX = levelAxis.localPosition.x - ((levelAxis.localPosition.x -  y) * axisDamping * Time.deltaTime);
+			if (animateTransitions && levelAxis.localPosition.x > levelTargetX + minPageAdjust) {
+				tempX = levelAxis.localPosition.x - ((levelAxis.localPosition.x -  levelTargetX) * axisDamping * Time.deltaTime);
 				tempPos = levelAxis.localPosition;
 				tempPos.x = tempX;
 				levelAxis.localPosition = tempPos;
 			}
 			
-			else if (animateTransitions && levelAxis.localPosition.x < y - minPageAdjust){
-				tempX = levelAxis.localPosition.x - ((levelAxis.localPosition.x - y) * axisDamping * Time.deltaTime);
+			else if (animateTransitions && levelAxis.localPosition.x < levelTargetX - minPageAdjust){
+				tempX = levelAxis.localPosition.x - ((levelAxis.localPosition.x - levelTargetX) * axisDamping * Time.deltaTime);
 				tempPos = levelAxis.localPosition;
 				tempPos.x = tempX;
 				
 				levelAxis.localPosition = tempPos;
 			}
 			
-			else if (levelAxis.localPosition.x !=  y) {
-				var endX = y;
+			else if (levelAxis.localPosition.x !=  levelTargetX) {
+				var endX = levelTargetX;
 				tempPos = levelAxis.localPosition;
 				tempPos.x = endX;
 				levelAxis.localPosition = tempPos;

@@ -23,12 +23,12 @@ public class DeathZone : MonoBehaviour
     public virtual void OnTriggerEnter(Collider other)
     {
         if (other.name == "PlayerBox")
-            (other.GetComponent(typeof(PlayerInfo)) as PlayerInfo).StartCoroutine(((other.GetComponent(typeof(PlayerInfo)) as PlayerInfo).Death(transform.position, fallDeath, eletricDeath, thornDeath, sawDeath, mimicDeath)));
+            (other.GetComponent(typeof(PlayerInfo)) as PlayerInfo).StartCoroutine((other.GetComponent(typeof(PlayerInfo)) as PlayerInfo).Death(transform.position, fallDeath, eletricDeath, thornDeath, sawDeath, mimicDeath));
     }
     public virtual void OnTriggerStay(Collider other)
     {
         if (killOnStay && other.name == "PlayerBox")
-            (other.GetComponent(typeof(PlayerInfo)) as PlayerInfo).StartCoroutine(((other.GetComponent(typeof(PlayerInfo)) as PlayerInfo).Death(transform.position, fallDeath, eletricDeath, thornDeath, sawDeath, mimicDeath)));
+            (other.GetComponent(typeof(PlayerInfo)) as PlayerInfo).StartCoroutine((other.GetComponent(typeof(PlayerInfo)) as PlayerInfo).Death(transform.position, fallDeath, eletricDeath, thornDeath, sawDeath, mimicDeath));
     }
     public virtual void OnCollisionStay(Collision collision)
     {

@@ -9,7 +9,7 @@ public class KeepWebGraphicsRotation : MonoBehaviour {
 	
 	public void Update() {
 		// Turns the object to face the main camera every frame.
-		transform.LookAt(Camera.main.transform.gameObject.transform);
+		transform.LookAt(Camera.main.transform);
 	}
 
 }

@@ -134,7 +134,7 @@ public class LevelKey : MonoBehaviour
 			
 		// The difficulty digit comes before the padded number, so difficulty index 0 with level 1
 		// gives "0001".
-		string  levelString = string.Empty + difString + numberChoice;				
+		string  levelString = difString + numberChoice;				
 		
 		//get object by name
 		GameObject gameInfo = GameObject.Find("GameInfo");
@@ -144,7 +144,7 @@ public class LevelKey : MonoBehaviour
 		LevelCompletion scoreDataGame = gameInfo.GetComponent<LevelCompletion>();
 	
 		//save value in gameplayinfo 
-		gameplayInfo.syncTargetLevel2Index(string.Empty + levelString, allMenus.difficultyChoice);
+		gameplayInfo.syncTargetLevel2Index(levelString, allMenus.difficultyChoice);
 					
 		// Clears the star count left over from the last level played before the new one loads.
 		scoreDataGame.scoreInfo.estrelas = 0;
@@ -308,8 +308,6 @@ public class LevelKey : MonoBehaviour
 		gotTrophyCount = 0;//reset so no trofeu 
 					
 		gotTrophyCount = PlayerPrefs.GetInt("levelsInformation."+difficultyName+"Trofeu."+levelNum);
-		
-		if(gotTrophyCount == 0) gotTrophyCount = 0;
 					
 		return gotTrophyCount;
 	}
@@ -318,8 +316,6 @@ public class LevelKey : MonoBehaviour
 		gotStarCount = 0;//reset so no star
 					
 		gotStarCount = PlayerPrefs.GetInt("levelsInformation."+difficultyName+"Stars."+levelNum);
-		
-		if(gotStarCount == 0) gotStarCount = 0;
 					
 		return gotStarCount;
 	}
@@ -449,8 +445,5 @@ public class LevelKey : MonoBehaviour
 			gotTrophyCount = PlayerPrefs.GetInt("levelsInformation.InsaneTrofeu."+levelNum);
 			gotStarCount = PlayerPrefs.GetInt("levelsInformation.InsaneStars."+levelNum);
 		}
-		
-		if(gotTrophyCount == 0) gotTrophyCount = 0;
-		if(gotStarCount == 0) gotStarCount = 0;
 	}
 }

@@ -38,26 +38,22 @@ public class PlayArea:MonoBehaviour
 			transform.position.x - transform.lossyScale.x / 2;
 		float firstY =
 			transform.position.y;
-		Vector3 bottomLeft;
-		bottomLeft = new Vector3(firstX, firstY - transform.lossyScale.y / 2, 0);
+		Vector3 bottomLeft = new Vector3(firstX, firstY - transform.lossyScale.y / 2, 0);
 		float secondX =
 			transform.position.x + transform.lossyScale.x / 2;
 		float secondY =
 			transform.position.y;
-		Vector3 bottomRight;
-		bottomRight = new Vector3(secondX, secondY - transform.lossyScale.y / 2, 0);
+		Vector3 bottomRight = new Vector3(secondX, secondY - transform.lossyScale.y / 2, 0);
 		float thirdX =
 			transform.position.x + transform.lossyScale.x / 2;
 		float thirdY =
 			transform.position.y;
-		Vector3 topRight;
-		topRight = new Vector3(thirdX, thirdY + transform.lossyScale.y / 2, 0);
+		Vector3 topRight = new Vector3(thirdX, thirdY + transform.lossyScale.y / 2, 0);
 		float fourthX =
 			transform.position.x - transform.lossyScale.x / 2;
 		float fourthY =
 			transform.position.y;
-		Vector3 topLeft;
-		topLeft = new Vector3(fourthX, fourthY + transform.lossyScale.y / 2, 0);
+		Vector3 topLeft = new Vector3(fourthX, fourthY + transform.lossyScale.y / 2, 0);
 		Gizmos.color = Color.red;
 		Gizmos.DrawLine(bottomLeft, bottomRight);
 		Gizmos.DrawLine(bottomRight, topRight);

@@ -17,7 +17,7 @@ public class ShowStoreButton : MonoBehaviour
 			actionTime = 0;
 			
 			// True when the reference is unset or destroyed, so it is looked up again.
-			if (!levelCompletion == true)
+			if (!levelCompletion)
 				levelCompletion = GameObject.Find("GameInfo").GetComponent<LevelCompletion>();
 
             // Recipients are optional, so the board opens even when no button handles the message.
@@ -31,7 +31,7 @@ public class ShowStoreButton : MonoBehaviour
     {
         if (ButtonFeedback.latentAction) return;
 
-        if (!levelCompletion == true) 
+        if (!levelCompletion) 
             levelCompletion = GameObject.Find("GameInfo").GetComponent<LevelCompletion>();
                 
 		// Clicks closer than half a second apart are dropped.

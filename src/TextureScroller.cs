@@ -28,7 +28,7 @@ public class TextureScroller : UnityEngine.MonoBehaviour {
 		else if( curOffset.x < -1) curOffset.x += 1;
 		if( curOffset.y > 1) curOffset.y -= 1;
 		else if( curOffset.y < -1) curOffset.y += 1;
-		this.renderer.material.SetTextureOffset("_MainTex", new UnityEngine.Vector2(curOffset.x, curOffset.y));
+		this.renderer.material.SetTextureOffset("_MainTex", curOffset);
 	}
 	
 	public void Main(){}

@@ -57,7 +57,7 @@ namespace BubbleFly
         public float peliculaMenuZ = 3f;
         public float peliculaLoadingZ = -3f;
         public ScoreInfo scoreInfo;
-        public int baseScore = 0xc350;
+        public int baseScore = 50000;
         public float transitionsTime = 1f;
         public Transform feedbackUi;
         public Digit showStars;
@@ -99,21 +99,21 @@ namespace BubbleFly
         {
             // Each counter is capped at 999999 before display, so no value ever needs a seventh
             // digit.
-            if (this.scoreInfo.tempScore > 0xf423f)
+            if (this.scoreInfo.tempScore > 999999)
             {
-                this.scoreInfo.tempScore = 0xf423f;
+                this.scoreInfo.tempScore = 999999;
             }
-            if (this.scoreInfo.finalScore > 0xf423f)
+            if (this.scoreInfo.finalScore > 999999)
             {
-                this.scoreInfo.finalScore = 0xf423f;
+                this.scoreInfo.finalScore = 999999;
             }
             if (!(this.scoreInfo.time <= 999999f))
             {
                 this.scoreInfo.time = 999999f;
             }
-            if (this.scoreInfo.jumpCount > 0xf423f)
+            if (this.scoreInfo.jumpCount > 999999)
             {
-                this.scoreInfo.jumpCount = 0xf423f;
+                this.scoreInfo.jumpCount = 999999;
             }
             // Casting truncates fractions, e.g. 125.7 seconds gives 2 minutes and 5 seconds.
             int remainingSeconds = (int) this.scoreInfo.time;
@@ -329,29 +329,29 @@ namespace BubbleFly
                 // Scene names are numeric, with each difficulty offset by 1000. For example scene
                 // 2005 is shown as level 5, and values of 1000 or less are shown unchanged.
                 int levelNumber = UnityBuiltins.parseInt(Application.loadedLevelName);
-                if (levelNumber > 0x1770)
+                if (levelNumber > 6000)
                 {
-                    levelNumber -= 0x1770;
+                    levelNumber -= 6000;
                 }
-                else if (levelNumber > 0x1388)
+                else if (levelNumber > 5000)
                 {
-                    levelNumber -= 0x1388;
+                    levelNumber -= 5000;
                 }
-                else if (levelNumber > 0xfa0)
+                else if (levelNumber > 4000)
                 {
-                    levelNumber -= 0xfa0;
+                    levelNumber -= 4000;
                 }
-                else if (levelNumber > 0xbb8)
+                else if (levelNumber > 3000)
                 {
-                    levelNumber -= 0xbb8;
+                    levelNumber -= 3000;
                 }
-                else if (levelNumber > 0x7d0)
+                else if (levelNumber > 2000)
                 {
-                    levelNumber -= 0x7d0;
+                    levelNumber -= 2000;
                 }
-                else if (levelNumber > 0x3e8)
+                else if (levelNumber > 1000)
                 {
-                    levelNumber -= 0x3e8;
+                    levelNumber -= 1000;
                 }
                 this.currentLevelNum[0].SetValue((float) levelNumber);
                 this.currentLevelNum[1].SetValue((float) levelNumber);

@@ -14,12 +14,12 @@ namespace BubbleFly
 
         public LevelCounter()
         {
-            this.sapo = 0x18;
-            this.passaro = 0x18;
-            this.macaco = 0x18;
-            this.pinguim = 0x18;
-            this.peixe = 0x18;
-            this.inseto = 0x18;
+            this.sapo = 24;
+            this.passaro = 24;
+            this.macaco = 24;
+            this.pinguim = 24;
+            this.peixe = 24;
+            this.inseto = 24;
         }
     }
 }

@@ -25,10 +25,10 @@ namespace BubbleFly
 
         public ScoreInfo()
         {
-            this.starScore = 0x1388;
-            this.trophyScore = 0x186a0;
+            this.starScore = 5000;
+            this.trophyScore = 100000;
             this.timePenalty = 17;
-            this.jumpScorePenalty = 0x113;
+            this.jumpScorePenalty = 275;
             this.trofeu = 1;
         }
     }
