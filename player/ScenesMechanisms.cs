@@ -1,6 +1,5 @@
 // The level mechanisms: levels with an even number hold two rows of stations above the main path (y 7 to 17, clear
 // of the jump into the exit), each on its own floor where it needs one.
-using BubbleFly;
 using UnityEngine;
 
 public static partial class Scenes

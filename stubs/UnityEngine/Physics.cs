@@ -355,19 +355,19 @@ namespace UnityEngine
 				return true;
 			}
 			float lo = float.NegativeInfinity, hi = float.PositiveInfinity;
-			Vector3 lo_n = Vector3.zero;
-			var lo3 = Local(s, o);
+			Vector3 loNormal = Vector3.zero;
+			var localOrigin = Local(s, o);
 			for (int i = 0; i < 3; i++)
 			{
-				float p = i == 0 ? lo3.x : i == 1 ? lo3.y : lo3.z, v = Vector3.Dot(d, s.ax[i]), h = H(s, i);
+				float p = i == 0 ? localOrigin.x : i == 1 ? localOrigin.y : localOrigin.z, v = Vector3.Dot(d, s.ax[i]), h = H(s, i);
 				if (Math.Abs(v) < 1e-9f) { if (Math.Abs(p) > h) return false; continue; }
 				float t1 = (-h - p) / v, t2 = (h - p) / v;
 				if (t1 > t2) { var x = t1; t1 = t2; t2 = x; }
-				if (t1 > lo) { lo = t1; lo_n = s.ax[i] * (v > 0 ? -1 : 1); }
+				if (t1 > lo) { lo = t1; loNormal = s.ax[i] * (v > 0 ? -1 : 1); }
 				hi = Math.Min(hi, t2);
 			}
 			if (lo > hi || lo < 0) return false;
-			t = lo; nrm = lo_n;
+			t = lo; nrm = loNormal;
 			return true;
 		}
 

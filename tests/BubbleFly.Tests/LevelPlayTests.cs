@@ -328,7 +328,7 @@ public class LevelPlayTests
 	[Fact]
 	public void ThePetsStandByFramesRunFiveToARow()
 	{
-		PlayerInfo p = Level();
+		Level();
 		PetAnimation pet = Get<PetAnimation>("Pet");
 		Engine.Run(1.6f);
 		int frame = pet.animationInfo[1].standBy[pet.currentFrame] - 1;

@@ -164,7 +164,7 @@ public class StoryChallengeTests
 	[Fact]
 	public void TheSdkMessagesPauseContinueRetryAndEndTheChallenge()
 	{
-		WChallenge challenge = Challenge();
+		Challenge();
 		GameObject gi = GameObject.Find("GameInfo");
 		GameplayInfo.gameTimeScale = 1f;
 		gi.SendMessage("PauseGame", "");
