@@ -60,14 +60,14 @@ public class FreezeCamera : MonoBehaviour {
 		
 		if (activeForGameplay) {
 			if (!playerInfo.isDead) {
-				Vector3 cameraPosition = transform.position;
-				cameraPosition.x = playerBox.position.x + playerInfo.cameraDrag.x;
-				transform.position = cameraPosition;
+				Vector3 cameraTransform = transform.position;
+				cameraTransform.x = playerBox.position.x + playerInfo.cameraDrag.x;
+				transform.position = cameraTransform;
 				
 				
-				Vector3 cameraPosition2 = transform.position;
-				cameraPosition2.y = playerBox.position.y + playerInfo.cameraDrag.y;
-				transform.position = cameraPosition2;
+				Vector3 cameraTransform2 = transform.position;
+				cameraTransform2.y = playerBox.position.y + playerInfo.cameraDrag.y;
+				transform.position = cameraTransform2;
 				
 				
 				
@@ -83,14 +83,14 @@ public class FreezeCamera : MonoBehaviour {
 				
 			}
 			else {
-				Vector3 cameraPosition = transform.position;
-				cameraPosition.x = playerBox.position.x + playerInfo.cameraDrag.x;
-				transform.position = cameraPosition;
+				Vector3 cameraTransform = transform.position;
+				cameraTransform.x = playerBox.position.x + playerInfo.cameraDrag.x;
+				transform.position = cameraTransform;
 				
 				
-				Vector3 cameraPosition2 = transform.position;
-				cameraPosition2.y = playerBox.position.y + playerInfo.cameraDrag.y;
-				transform.position = cameraPosition2;
+				Vector3 cameraTransform2 = transform.position;
+				cameraTransform2.y = playerBox.position.y + playerInfo.cameraDrag.y;
+				transform.position = cameraTransform2;
 				
 				
 				
